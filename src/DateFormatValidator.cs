@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Intuit.Payroll.Gateway.UI;
+using Intuit.Payroll.Data;
+using Intuit.Payroll.ServiceGateway.Util;
+using Intuit.Payroll.ServiceGateway.Api;
+using Intuit.Payroll.UI.WinClientApp;
+
+using Intuit.CasServices.DataProvider;
+internal class DateFormatValidator : ArgumentCommand, IValidator
+{
+	public DateFormatValidator()
+	{
+	}
+
+	public DateFormatValidator(IList<IValidator> validators) : base(validators)
+	{
+	}
+
+	public override void Validate9(string[] values, ref FieldValueList messages)
+	{
+		if (values.Length <= 0)
+		{
+			messages.Add("TIMEERROR");
+			return;
+		}
+		string value = values[0];
+		if (IsNonEmptyArgument(value))
+		{
+			try
+			{
+				DateTime.Parse(value);
+			}
+			catch
+			{
+				messages.Add("TIMEERROR");
+			}
+		}
+		this.ExecuteChildren(values, ref messages);
+	}
+}

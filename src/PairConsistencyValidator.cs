@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using Intuit.Payroll.Gateway.UI;
+using Intuit.CasServices.DataProvider;
+using Intuit.Payroll.Data;
+using Intuit.Payroll.ServiceGateway.Util;
+using Intuit.Payroll.ServiceGateway.Api;
+using Intuit.Payroll.UI.WinClientApp;
+
+internal class PairConsistencyValidator : ArgumentCommand, IValidator
+{
+	public PairConsistencyValidator()
+	{
+	}
+
+	public PairConsistencyValidator(IList<IValidator> validators) : base(validators)
+	{
+	}
+
+	public override void Validate7(string[] values, ref FieldValueList messages)
+	{
+		if (values.Length == 2 && !values[0].Equals(values[1]))
+		{
+			messages.Add(ResourceHelper.GetString("TODONE"));
+		}
+		this.ExecuteChildren(values, ref messages);
+	}
+}

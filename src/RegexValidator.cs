@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using System.Text.RegularExpressions;
+using Intuit.Payroll.Gateway.UI;
+using Intuit.CasServices.DataProvider;
+using Intuit.Payroll.Data;
+using Intuit.Payroll.ServiceGateway.Util;
+using Intuit.Payroll.ServiceGateway.Api;
+using Intuit.Payroll.UI.WinClientApp;
+
+internal partial class RegexValidator : ArgumentCommand, IValidator
+{
+	public RegexValidator()
+	{
+	}
+
+	public RegexValidator(IList<IValidator> validators) : base(validators)
+	{
+	}
+
+	public override void Validate4(string[] values, ref FieldValueList messages)
+	{
+		if (values.Length <= 0)
+		{
+			messages.Add("REGEX_ERROR");
+			return;
+		}
+		string value = values[0];
+		if (IsNonEmptyArgument(value) && !Regex.IsMatch(value, pattern))
+		{
+			messages.Add(ResourceHelper.GetString("REGEX_ERROR"));
+		}
+		this.ExecuteChildren(values, ref messages);
+	}
+
+	static RegexValidator()
+	{
+		pattern = ResourceHelper.GetString("REGEX_VALIDATOR_PATTERN");
+	}
+}
