@@ -14,20 +14,20 @@ internal class FilingSummaryBase : LoginPanel
         form = thisUserControl;
     }
 
-    public override void GetLayout()
+    public override void Prepare()
     {
         var view = thisUserControl;
-        var payment = credentials.AgencyCredentials();
+        var payment = credentials.Filing;
 
         view.AgencyValue.Text = payment.AgencyDescription;
         view.NameValue.Text = credentials.LoadFormTemplate().Name;
         view.DateValue.Text = DateTime.Now.ToShortDateString();
 
-        view.LegalNameValue.Text = credentials.AgencyCredentials().LegalName;
+        view.LegalNameValue.Text = credentials.Filing.LegalName;
         view.PeriodValue.Text = payment.FilingPeriodStart.ToShortDateString() + " - " +
                                 payment.FilingPeriodEnd.ToShortDateString();
 
-        if (credentials.AgencyCredentials().BankAccount == null)
+        if (credentials.Filing.BankAccount == null)
         {
             thisUserControl.AmountCaption.Visible = false;
             thisUserControl.AccountTypeCaption.Visible = false;
@@ -40,9 +40,9 @@ internal class FilingSummaryBase : LoginPanel
         string accountNumber;
         string formattedAccountNumber;
 
-        view.AmountValue.Text = credentials.AgencyCredentials().PaymentInformation.PaymentAmountTotal.ToString(str);
+        view.AmountValue.Text = credentials.Filing.PaymentInformation.PaymentAmountTotal.ToString(str);
 
-        var bankAccount = credentials.AgencyCredentials().BankAccount;
+        var bankAccount = credentials.Filing.BankAccount;
         view.AccountTypeValue.Text = bankAccount.IsChecking ? "Checking" : "Savings";
 
         accountNumber = bankAccount.AccountNumber;
@@ -59,7 +59,7 @@ internal class FilingSummaryBase : LoginPanel
         }
 
         view.AccountNumberValue.Text = formattedAccountNumber;
-        view.RoutingValue.Text = credentials.AgencyCredentials().BankAccount.RoutingTransitNumber;
+        view.RoutingValue.Text = credentials.Filing.BankAccount.RoutingTransitNumber;
     }
 }
 

@@ -3,14 +3,15 @@ using System.Data;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Intuit.Payroll.Gateway.UI;
-using Intuit.CasServices.DataProvider;
-using Intuit.Payroll.Data;
 using Intuit.Payroll.ServiceGateway.Util;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.UI.WinClientApp;
 
 internal partial class CompositeFormatValidator : ArgumentCommand, IValidator
 {
+	private static readonly string firstPattern;
+	private static readonly string secondPattern;
+	private static readonly string thirdPattern;
+
 	public CompositeFormatValidator()
 	{
 	}
@@ -19,7 +20,7 @@ internal partial class CompositeFormatValidator : ArgumentCommand, IValidator
 	{
 	}
 
-	public override void Validate8(string[] values, ref FieldValueList messages)
+	public override void Validate(string[] values, ref FieldValueList messages)
 	{
 		if (values.Length <= 0)
 		{

@@ -65,7 +65,7 @@ internal class CredentialRuleFactory
 
 		if (credField.FieldID == FieldName.EnrollmentGroupID)
 		{
-			if (credCatalog != null && credCatalog.AgencyCredentials.EnrollmentGroupID == FieldName.CompanyID)
+			if (credCatalog != null && credCatalog.EnrollmentGroup.EnrollmentGroupID == FieldName.CompanyID)
 			{
 				String cM = ResourceHelper.GetString(GetValidatorListResID.CompDropOff);
 				String mo = ResourceHelper.GetString(GetValidatorListResID.CompDropHelp);

@@ -76,13 +76,13 @@ internal class CredentialsForm : Form
             // Set the WebSite Key
             if (strFieldKey == FormConstants.SET_WEBSITE_BTN_NAME)
             {
-                setControl.Text = authCredContainer.SessionParams.SenderEmail;
+                setControl.Text = authCredContainer.ServiceCredentials.SenderEmail;
             }
             else if (strFieldKey == FormConstants.SET_WORK_PHONE_MASKEDTEXTBOX_NAME)
             {
-                if (authCredContainer.Kind == RecordKind.Header || authCredContainer.Kind == RecordKind.Footer)
+                if (authCredContainer.SubmitMethod == RecordKind.Header || authCredContainer.SubmitMethod == RecordKind.Footer)
                 {
-                    string phone = authCredContainer.customer.ContactInformation.Phone;
+                    string phone = authCredContainer.Payment.ContactInformation.Phone;
 
                     string strTempPhoneValue = phone.Replace(CredentialFormJBrigeConstants.PHONE_BACKSLASH, string.Empty);
                     strTempPhoneValue = strTempPhoneValue.Replace(CredentialFormJBrigeConstants.HYPHEN, string.Empty);

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Intuit.Payroll.Gateway.UI;
-using Intuit.Payroll.Data;
 using Intuit.Payroll.ServiceGateway.Util;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.UI.WinClientApp;
 
-using Intuit.CasServices.DataProvider;
 internal class DateFormatValidator : ArgumentCommand, IValidator
 {
 	public DateFormatValidator()
@@ -18,7 +15,7 @@ internal class DateFormatValidator : ArgumentCommand, IValidator
 	{
 	}
 
-	public override void Validate9(string[] values, ref FieldValueList messages)
+	public override void Validate(string[] values, ref FieldValueList messages)
 	{
 		if (values.Length <= 0)
 		{

@@ -28,7 +28,7 @@ class EfpTransactionClient {
     private void ShowReEnrollNotice() {
         string h = Intuit.Payroll.ServiceGateway.Util.ResourceHelper.GetString(titleKey);
         string p = Intuit.Payroll.ServiceGateway.Util.ResourceHelper.GetString(messageKey);
-        if (this.workflow.TransactionKind == RecordKind.Total) {
+        if (this.workflow.SubmitMethod == RecordKind.Total) {
             p = Intuit.Payroll.ServiceGateway.Util.ResourceHelper.GetString(maskedMessageKey);
         }
         new NoticeDialog(new NameValuePair(h, p)).ShowDialog();
@@ -56,7 +56,7 @@ class EfpTransactionClient {
             return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single transaction cannot be processed.", "Single transaction cannot be processed.");
         this.workflow.Reset();
-        this.workflow.TransactionKind = RecordKind.Header;
+        this.workflow.SubmitMethod = RecordKind.Header;
         this.workflow.Payment = payment;
         this.workflow.ServiceCredentials = credentials;
         Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
@@ -99,7 +99,7 @@ class EfpTransactionClient {
             return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single transaction cannot be processed.", "Single transaction cannot be processed.");
         this.workflow.Reset();
-        this.workflow.TransactionKind = RecordKind.Header;
+        this.workflow.SubmitMethod = RecordKind.Header;
         this.workflow.Payment = payment;
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
@@ -131,7 +131,7 @@ class EfpTransactionClient {
             return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Create low value pay key transaction cannot be processed.", "Create low value pay key transaction cannot be processed.");
         this.workflow.Reset();
-        this.workflow.TransactionKind = RecordKind.Footer;
+        this.workflow.SubmitMethod = RecordKind.Footer;
         this.workflow.Payment = payment;
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
@@ -205,7 +205,7 @@ class EfpTransactionClient {
             return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Processing single pending enrollment is not allowed.", "Processing single pending enrollment is not allowed.");
         this.workflow.Reset();
-        this.workflow.TransactionKind = RecordKind.Begin;
+        this.workflow.SubmitMethod = RecordKind.Begin;
         this.workflow.Enrollment = enrollment;
         this.workflow.ServiceCredentials = credentials;
         Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
@@ -244,7 +244,7 @@ class EfpTransactionClient {
             return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single filing transaction cannot be processed.", "Single filing transaction cannot be processed.");
         this.workflow.Reset();
-        this.workflow.TransactionKind = RecordKind.End;
+        this.workflow.SubmitMethod = RecordKind.End;
         this.workflow.Filing = filing;
         this.workflow.ServiceCredentials = credentials;
         Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
@@ -287,7 +287,7 @@ class EfpTransactionClient {
             return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single filing transaction cannot be processed.", "Single filing transaction cannot be processed.");
         this.workflow.Reset();
-        this.workflow.TransactionKind = RecordKind.End;
+        this.workflow.SubmitMethod = RecordKind.End;
         this.workflow.Filing = filing;
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
@@ -318,7 +318,7 @@ class EfpTransactionClient {
             return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Create low value pay key transaction cannot be processed.", "Create low value pay key transaction cannot be processed.");
         this.workflow.Reset();
-        this.workflow.TransactionKind = RecordKind.Separator;
+        this.workflow.SubmitMethod = RecordKind.Separator;
         this.workflow.Filing = filing;
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
@@ -357,7 +357,7 @@ class EfpTransactionClient {
             return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Multi batch transaction with filing transaction cannot be processed.", "Multi batch transaction with filing transaction cannot be processed.");
         this.workflow.Reset();
-        this.workflow.TransactionKind = RecordKind.Detail;
+        this.workflow.SubmitMethod = RecordKind.Detail;
         this.workflow.Payment = paymentAndFiling.Payment;
         this.workflow.Filing = paymentAndFiling.Filing;
         this.workflow.ServiceCredentials = credentials;
@@ -389,7 +389,7 @@ class EfpTransactionClient {
             return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single payment and filing transaction cannot be processed.", "Single payment and filing transaction cannot be processed.");
         this.workflow.Reset();
-        this.workflow.TransactionKind = RecordKind.Detail;
+        this.workflow.SubmitMethod = RecordKind.Detail;
         this.workflow.Payment = paymentAndFiling.Payment;
         this.workflow.Filing = paymentAndFiling.Filing;
         this.workflow.ServiceCredentials = credentials;
@@ -452,7 +452,7 @@ class EfpTransactionClient {
             return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Multi filing transaction cannot be processed.", "Multi filing transaction cannot be processed.");
         this.workflow.Reset();
-        this.workflow.TransactionKind = RecordKind.Total;
+        this.workflow.SubmitMethod = RecordKind.Total;
         if (signNow)
             this.workflow.ConfiguredWorkflow = (Intuit.Payroll.ServiceGateway.Api.WorkflowConfigFlags)14;
         else

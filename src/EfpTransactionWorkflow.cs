@@ -1,6 +1,5 @@
 using System;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.ServiceGateway.Logger;
 using Intuit.Payroll.ServiceGateway.Util;
 using Intuit.Payroll.ServiceGateway.Util.Diagnostics;
 using Rules = Intuit.Payroll.Rules;
@@ -12,6 +11,11 @@ internal class EfpTransactionWorkflow
 {
     // Constructor
     public EfpTransactionWorkflow() { errorMapper = new ErrorMessageMapper(this); }
+
+    static EfpTransactionWorkflow()
+    {
+        defaultEnrollmentGroupId = "W2";
+    }
 
     public void Reset()
     {

@@ -26,7 +26,7 @@ internal class LoginPanel : IProcessStep
 	public virtual void Initialize()
 	{
 		CredentialsForm view = form;
-		ICredentialData data = credentials.AgencyCredentials;
+		ICredentialData data = credentials.CredentialData;
 		Control last = null;
 		view.SetFocusedField(view.FieldsGroup);
 		last = PlaceLoginText(view, data, last);
@@ -70,7 +70,7 @@ internal class LoginPanel : IProcessStep
 			return last;
 		}
 		view.HelpLinkLabel.Text = loginText;
-		if (RecordKind.Begin != credentials.Kind)
+		if (RecordKind.Begin != credentials.SubmitMethod)
 		{
 			AddHelpLink(view, view.HelpLinkLabel);
 		}
@@ -82,7 +82,7 @@ internal class LoginPanel : IProcessStep
 	public virtual void Process()
 	{
 		CredentialsForm view = form;
-		ICredentialData data = credentials.AgencyCredentials;
+		ICredentialData data = credentials.CredentialData;
 		view.ButtonPanel.Top = view.GetFocusedField().Bottom + 10;
 		Control last = view.Divider;
 		string authorizeText = data.Footer.AuthorizeText;
@@ -144,7 +144,7 @@ internal class LoginPanel : IProcessStep
 
 	private void AddInputFields(ref Control ctrl)
 	{
-		ICredentialData data = credentials.AgencyCredentials;
+		ICredentialData data = credentials.CredentialData;
 		CredentialsForm view = form;
 		int count = data.Login.InputFields.Count;
 		for (int index = 0; index < count; index++)
@@ -393,7 +393,7 @@ internal abstract class LengthArgument : ArgumentCommand
 	}
 
 	/// <exclude/>
-	public override void Execute(string[] args, ref FieldValueList values)
+	public override void Validate(string[] args, ref FieldValueList values)
 	{
 		if (args == null || args.Length <= 0)
 		{

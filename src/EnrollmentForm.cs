@@ -32,13 +32,13 @@ internal class EnrollmentForm : BaseForm
 	#region Method overrides for print form
 
 	/// <summary> Sets up the Printing form, inserts values from the transaction. </summary>
-	public override void LoadData()
+	public override void LoadFilingData()
 	{
-		IEFPEnrollment enrollment = FilingRegistry.GetEnrollment();
-		IEFPTransactionResponse result = FilingRegistry.GetTransactionResponse();
+		IEFPEnrollment enrollment = mContext.Enrollment;
+		IEFPTransactionResponse result = mContext.TransactionResponse;
 
 		AgencyValue.Text	= enrollment.AgencyDescription;
-		SenderIdValue.Text	= FilingRegistry.GetEnrollment().SenderId;
+		SenderIdValue.Text	= mContext.Enrollment.SenderId;
 		ReferenceValue.Text = "";
 		SubmissionDateValue.Text	= result.SubmissionDate.ToShortDateString();
 		FilingIdValue.Text	= result.FilingId.ToString();
@@ -48,9 +48,9 @@ internal class EnrollmentForm : BaseForm
 	}
 
 	/// <summary> Sets the title of the form. </summary>
-	public override void LoadTitle()
+	public override void SetFormTitle()
 	{
-		pnlTitle.Text = ResourceHelper.GetString( "" );
+		formTitle.Text = ResourceHelper.GetString( "" );
 	}
 
 	/// <summary> Prints the confirmation receipt. </summary>
@@ -83,11 +83,11 @@ internal class EnrollmentForm : BaseForm
 		yPos += lineHeight;
 
 		e.Graphics.DrawString( ResourceHelper.GetString( "SalesTaxAch.lblLegalName.Text" ), printFont1, System.Drawing.Brushes.Black, xPos, yPos );
-		e.Graphics.DrawString( FilingRegistry.GetEnrollment().LegalName, printFont0, System.Drawing.Brushes.Black, valueXPos, yPos );
+		e.Graphics.DrawString( mContext.Enrollment.LegalName, printFont0, System.Drawing.Brushes.Black, valueXPos, yPos );
 		yPos += lineHeight;
 
 		e.Graphics.DrawString( ResourceHelper.GetString( "SalesTaxAch.lblSenderId.Text" ), printFont1, System.Drawing.Brushes.Black, xPos, yPos );
-		e.Graphics.DrawString( FilingRegistry.GetEnrollment().SenderId, printFont0, System.Drawing.Brushes.Black, valueXPos, yPos );
+		e.Graphics.DrawString( mContext.Enrollment.SenderId, printFont0, System.Drawing.Brushes.Black, valueXPos, yPos );
 		yPos += lineHeight;
 
 		e.Graphics.DrawString( this.SubmissionDateLabel.Text, printFont1, System.Drawing.Brushes.Black, xPos, yPos );
@@ -112,7 +112,7 @@ internal class EnrollmentForm : BaseForm
 		yPos += printFont1.GetHeight( e.Graphics );
 	}
 	
-	public override void CollapseLayout()
+	public override void AdjustLayout()
 	{
 		int reset;
 		reset = pnlDetails.Size.Height + 10;	// plus some for padding

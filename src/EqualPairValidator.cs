@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Intuit.Payroll.Gateway.UI;
-using Intuit.CasServices.DataProvider;
-using Intuit.Payroll.Data;
 using Intuit.Payroll.ServiceGateway.Util;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.UI.WinClientApp;
 
 internal class EqualPairValidator : ArgumentCommand, IValidator
 {
@@ -19,7 +16,7 @@ internal class EqualPairValidator : ArgumentCommand, IValidator
 	{
 	}
 
-	public override void Validate5(string[] values, ref FieldValueList messages)
+	public override void Validate(string[] values, ref FieldValueList messages)
 	{
 		if (values.Length == 2 && !values[0].Equals(values[1]))
 		{

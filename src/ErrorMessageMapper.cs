@@ -80,7 +80,7 @@ internal class ErrorMessageMapper
         {
             case EFPErrorType.EmployeeRehireBlocked:
             {
-                if (_workflow.AgencyCredentials() != RecordKind.Total)
+                if (_workflow.SubmitMethod != RecordKind.Total)
                 {
                     return new NameValuePair(ResourceHelper.GetString(RehireBlockedProblem) + gatewayException.Message, ResourceHelper.GetString(RehireBlockedSolution));
                 }
@@ -92,7 +92,7 @@ internal class ErrorMessageMapper
             }
             case EFPErrorType.IvalidBankAccountNumber:
             {
-                if (_workflow.AgencyCredentials() != RecordKind.Total)
+                if (_workflow.SubmitMethod != RecordKind.Total)
                 {
                     return new NameValuePair(ResourceHelper.GetString(BankAccountProblem), ResourceHelper.GetString(BankAccountSolution));
                 }
@@ -104,7 +104,7 @@ internal class ErrorMessageMapper
             }
             case EFPErrorType.PayrollProductNotSupported:
             {
-                if (_workflow.AgencyCredentials() != RecordKind.Total)
+                if (_workflow.SubmitMethod != RecordKind.Total)
                 {
                     return new NameValuePair(ResourceHelper.GetString(ProductNotSupportedProblem), ResourceHelper.GetString(ProductNotSupportedSolution));
                 }
@@ -116,7 +116,7 @@ internal class ErrorMessageMapper
             }
             case EFPErrorType.ErrorNotIdentified:
             {
-                RecordKind kind = _workflow.AgencyCredentials();
+                RecordKind kind = _workflow.SubmitMethod;
                 if (kind == RecordKind.End || kind == RecordKind.Separator)
                 {
                     return new NameValuePair(ResourceHelper.GetString(UnidentifiedEndProblem), ResourceHelper.GetString(UnidentifiedEndSolution));
@@ -149,7 +149,7 @@ internal class ErrorMessageMapper
             }
             case EFPErrorType.AccountSuspended:
             {
-                RecordKind kind = _workflow.AgencyCredentials();
+                RecordKind kind = _workflow.SubmitMethod;
                 if (kind == RecordKind.Header || kind == RecordKind.Footer)
                 {
                     return new NameValuePair(ResourceHelper.GetString(AccountSuspendedHeaderProblem), ResourceHelper.GetString(AccountSuspendedHeaderSolution));
@@ -174,7 +174,7 @@ internal class ErrorMessageMapper
             }
             case EFPErrorType.LegalPendingMandatoryError:
             {
-                if (_workflow.AgencyCredentials() != RecordKind.Total)
+                if (_workflow.SubmitMethod != RecordKind.Total)
                 {
                     return new NameValuePair(ResourceHelper.GetString(LegalPendingProblem), ResourceHelper.GetString(LegalPendingSolution));
                 }

@@ -203,8 +203,8 @@ internal class FilingReceiptForm : BaseForm
 
 	public override void LoadFilingData()
 	{
-		ESPS.IEFPFiling agency = mContext.Filing();
-		ESPS.IEFPTransactionResponse response = mContext.TransactionResponse();
+		ESPS.IEFPFiling agency = mContext.Filing;
+		ESPS.IEFPTransactionResponse response = mContext.TransactionResponse;
 
 		string name = mContext.LoadFormTemplate().Name;
 		this.CompanyNameBox.Text = name;
@@ -257,13 +257,13 @@ internal class FilingReceiptForm : BaseForm
 
 		//start printing.
 		e.Graphics.DrawString(ResourceHelper.GetString("Filing Type"), bold, System.Drawing.Brushes.Black, top, y );
-		e.Graphics.DrawString(mContext.AgencyCredentials().LegalName, font, 
+		e.Graphics.DrawString(mContext.Filing.LegalName, font, 
 			System.Drawing.Brushes.Black, second, y );
 		y += fVerticalTab;
 
 		e.Graphics.DrawString(ResourceHelper.GetString(
 			"eFile_SenderId"), bold, System.Drawing.Brushes.Black, top, y );
-		e.Graphics.DrawString(mContext.AgencyCredentials().SenderId, font, 
+		e.Graphics.DrawString(mContext.Filing.SenderId, font, 
 			System.Drawing.Brushes.Black, second, y );
 		y += fVerticalTab;
 

@@ -21,11 +21,11 @@ internal class FilingSummaryForm : BaseForm
 		bounds.Height += delta;
 		SummaryGroupBox.Bounds = bounds;
 		
-		fq.Top += delta;
-		fn.Top += delta;
-		fm.Top += delta;
-		fg.Top += delta;
-		fh.Top += delta;
+		pnlDetails.Top += delta;
+		pnlButton.Top += delta;
+		pnlButton1.Top += delta;
+		pnl.Top += delta;
+		pnlNeeded.Top += delta;
 		this.Height += delta;
 	}
 
@@ -228,8 +228,8 @@ internal class FilingSummaryForm : BaseForm
 	{
 		int NUM = 3;
 		
-		IEFPPayment eFPPayment = FilingRegistry.a();
-		IEFPTransactionResponse iEFPTransactionResponse = FilingRegistry.e();
+		IEFPPayment eFPPayment = mContext.Payment;
+		IEFPTransactionResponse iEFPTransactionResponse = mContext.TransactionResponse;
 		SubmissionDateBox.Text = iEFPTransactionResponse.SubmissionDate.ToShortDateString();
 		FilingIdBox.Text = iEFPTransactionResponse.FilingId.ToString();
 		AgencyBox.Text = eFPPayment.AgencyDescription;
@@ -256,14 +256,14 @@ internal class FilingSummaryForm : BaseForm
 		TitleLabel.Text = string.Format(str, eFPPayment.AgencyDescription);
 	}
 	
-	public override void SetTitle()
+	public override void SetFormTitle()
 	{
 		int NUM = 0;
 		
-		fp.Text = Intuit.Payroll.ServiceGateway.Util.ResourceHelper.GetString(Module.a("", NUM));
+		formTitle.Text = Intuit.Payroll.ServiceGateway.Util.ResourceHelper.GetString(Module.a("", NUM));
 	}
 	
-	public override void DrawPrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+	public override void PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
 	{
 		int NUM = 16;
 		
@@ -284,10 +284,10 @@ internal class FilingSummaryForm : BaseForm
 		e.Graphics.DrawLine(pen, e.MarginBounds.Left, top, e.MarginBounds.Right, top);
 		top += lineHeight;
 		e.Graphics.DrawString(Intuit.Payroll.ServiceGateway.Util.ResourceHelper.GetString(Module.a("", NUM)), boldFont, Brushes.Black, left, top);
-		e.Graphics.DrawString(FilingRegistry.a().TaxpayerInformation.Name, regularFont, Brushes.Black, valueLeft, top);
+		e.Graphics.DrawString(mContext.Payment.TaxpayerInformation.Name, regularFont, Brushes.Black, valueLeft, top);
 		top += lineHeight;
 		e.Graphics.DrawString(Intuit.Payroll.ServiceGateway.Util.ResourceHelper.GetString(Module.a("", NUM)), boldFont, Brushes.Black, left, top);
-		e.Graphics.DrawString(FilingRegistry.a().TIN, regularFont, Brushes.Black, valueLeft, top);
+		e.Graphics.DrawString(mContext.Payment.TIN, regularFont, Brushes.Black, valueLeft, top);
 		top += lineHeight;
 		e.Graphics.DrawString(SubmissionDateLabel.Text, boldFont, Brushes.Black, left, top);
 		e.Graphics.DrawString(SubmissionDateBox.Text, regularFont, Brushes.Black, valueLeft, top);
@@ -308,7 +308,7 @@ internal class FilingSummaryForm : BaseForm
 		e.Graphics.DrawString(PaymentTotalBox.Text, boldFont, Brushes.Black, valueLeft, top);
 		top += boldFont.GetHeight(e.Graphics);
 		
-		IEFPPayment eFPPayment = FilingRegistry.a();
+		IEFPPayment eFPPayment = mContext.Payment;
 		for (int i = 0; i < eFPPayment.Subcategories.Count; i++)
 		{
 			IEFPSubcategory iEFPSubcategory = eFPPayment.Subcategories.Item(i);

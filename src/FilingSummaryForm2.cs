@@ -3,12 +3,9 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Intuit.Payroll.ServiceGateway.Util;
-using Intuit.Payroll.ServiceGateway.FieldLevelValidation;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.ServiceGateway.Services.Exception;
 using System.Text;
 using System.Drawing.Printing;
-using Intuit.Payroll.ServiceGateway.PayrollSchema.Common;
 
 
 internal class FilingSummaryForm2 : BaseForm
@@ -287,14 +284,14 @@ internal class FilingSummaryForm2 : BaseForm
 
 	#region BaseForm Overrides
 
-	public override void Populate()
+	public override void LoadFilingData()
 	{
-        IEFPFiling originalFiling = FilingRegistry.GetOriginalFiling();
-        IEFPPayment originalPayment = FilingRegistry.GetOriginalPayment();
+        IEFPFiling originalFiling = mContext.Filing;
+        IEFPPayment originalPayment = mContext.Payment;
 
-        IEFPTransactionResponse transactionResponse = FilingRegistry.GetTransactionResponse();
+        IEFPTransactionResponse transactionResponse = mContext.TransactionResponse;
 
-        string companyId = FilingRegistry.PayrollCompanyInformation.Name;
+        string companyId = mContext.Payment.TaxpayerInformation.Name;
         
         this.companyNameBox.Text = companyId;
         this.submissionDateBox.Text = transactionResponse.SubmissionDate.ToShortDateString();
@@ -310,12 +307,12 @@ internal class FilingSummaryForm2 : BaseForm
         descriptionLabel.Text = string.Format(sumittedDDA, companyId, originalFiling.AgencyDescription);
     }
 
-    public override void TranslateForm()
+    public override void SetFormTitle()
     {
         base.formTitle.Text = ResourceHelper.GetString("RESUBMITFTDS2500.LBL_RESUBMIT_FTD_TITLE");
     }
 
-    public override void Printpage(Object sender, PrintPageEventArgs e)
+    public override void PrintPage(Object sender, PrintPageEventArgs e)
     {
         Font printFont = new Font("Arial", 10);
         Font printBold = new Font(printFont, FontStyle.Bold);
@@ -336,10 +333,10 @@ internal class FilingSummaryForm2 : BaseForm
         e.Graphics.DrawLine(blackPen, marginBounds.Left, yPos, marginBounds.Right, yPos);
         yPos += lineHeight;
         e.Graphics.DrawString("Company Name:", printBold, Brushes.Black, colWidth, yPos);
-        e.Graphics.DrawString(FilingRegistry.PayrollCompanyInformation.LegalName, printFont, Brushes.Black, xPos, yPos);
+        e.Graphics.DrawString(mContext.Payment.TaxpayerInformation.LegalName, printFont, Brushes.Black, xPos, yPos);
         yPos += lineHeight;
         e.Graphics.DrawString("Sender Id:", printBold, Brushes.Black, colWidth, yPos);
-        e.Graphics.DrawString(FilingRegistry.PayrollCompanyInformation.SenderId, printFont, Brushes.Black, xPos, yPos);
+        e.Graphics.DrawString(mContext.Payment.TaxpayerInformation.SenderId, printFont, Brushes.Black, xPos, yPos);
         yPos += lineHeight;
         e.Graphics.DrawString(this.submissionDateLabel.Text, printBold, Brushes.Black, colWidth, yPos);
         e.Graphics.DrawString(this.submissionDateBox.Text, printFont, Brushes.Black, xPos, yPos);

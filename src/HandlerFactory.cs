@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Intuit.Payroll.Gateway.UI;
-using Intuit.CasServices.DataProvider;
-using Intuit.Payroll.Data;
 using Intuit.Payroll.ServiceGateway.Util;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.UI.WinClientApp;
 using Intuit.Payroll.Rules;
 using Intuit.Payroll.Rules.Api;
 
@@ -26,7 +23,7 @@ internal class HandlerFactory
 	internal BaseForm CreateHandler(EfpTransactionWorkflow workflow)
 	{
 		BaseForm form = null;
-		switch (workflow.AgencyCredentials())
+		switch (workflow.SubmitMethod)
 		{
 			case RecordKind.Header :
 			case RecordKind.Footer :
@@ -60,9 +57,9 @@ internal class HandlerFactory
 
 internal enum Severity
 {
-	Info,
-	Warning,
-	Error
+	Minimum,
+	Maximum,
+	Exact
 }
 internal class ResultTables
 {

@@ -32,27 +32,27 @@ internal class HandlerFactory2
 
 		ScreenInitializer temp = new ScreenInitializer();
 
-		if (aAction.Kind == RecordKind.Header)
+		if (aAction.SubmitMethod == RecordKind.Header)
 		{
 			blah = new PaymentPagePresenter(aAction);
 		}
-		else if (aAction.Kind == RecordKind.Footer)
+		else if (aAction.SubmitMethod == RecordKind.Footer)
 		{
 			blah = new SimplePaymentPage(aAction);
 		}
-		else if (aAction.Kind == RecordKind.End || aAction.Kind == RecordKind.Detail)
+		else if (aAction.SubmitMethod == RecordKind.End || aAction.SubmitMethod == RecordKind.Detail)
 		{
 			blah = new FilingSummaryBase(aAction);
 		}
-		else if (aAction.Kind == RecordKind.Separator)
+		else if (aAction.SubmitMethod == RecordKind.Separator)
 		{
 			blah = new FilingSummaryPrintView(aAction);
 		}
-		else if (aAction.Kind == RecordKind.Begin)
+		else if (aAction.SubmitMethod == RecordKind.Begin)
 		{
 			blah = new SummaryPresenter(aAction);
 		}
-		else if (aAction.Kind == RecordKind.Total)
+		else if (aAction.SubmitMethod == RecordKind.Total)
 		{
 			blah = new HelpLinkPanel(aAction);
 		}

@@ -12,7 +12,7 @@ internal class HelpLinkPanel : LoginPanel
         form = headerForm;
     }
 
-    public override void GetLayout()
+    public override void Prepare()
     {
         FilingHeaderForm dialog = headerForm;
         dialog.Text = ResourceHelper.GetString("HELP_PANEL_TITLE");
@@ -27,7 +27,7 @@ internal class HelpLinkPanel : LoginPanel
         dialog.CancelBtn.Left -= shrink;
     }
 
-    public override void Process()
+    public override void Initialize()
     {
         LinkClickHandler handler = new LinkClickHandler();
         base.Initialize();
@@ -74,7 +74,7 @@ internal class HelpLinkPanel : LoginPanel
         }
     }
 
-    public override void Initialize()
+    public override void Process()
     {
         base.Process();
         FilingHeaderForm dialog = headerForm;

@@ -1,10 +1,7 @@
 using System.Windows.Forms;
 using Intuit.Payroll.Gateway.UI;
-using Intuit.CasServices.DataProvider;
-using Intuit.Payroll.Data;
 using Intuit.Payroll.ServiceGateway.Util;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.UI.WinClientApp;
 
 internal interface IProcessStep
 {
@@ -13,6 +10,10 @@ internal interface IProcessStep
 	void Complete();
 
 	void Initialize();
+
+	void Prepare();
+
+	IDialogResultProvider GetLayout();
 }
 
 internal interface IDialogResultProvider

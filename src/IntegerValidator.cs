@@ -2,20 +2,19 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Intuit.Payroll.Gateway.UI;
-using Intuit.CasServices.DataProvider;
-using Intuit.Payroll.Data;
 using Intuit.Payroll.ServiceGateway.Util;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.UI.WinClientApp;
 
 internal partial class IntegerValidator : ArgumentCommand, IValidator
 {
+	private bool rejectZero;
+
 	public IntegerValidator(bool rejectZero)
 	{
 		this.rejectZero = rejectZero;
 	}
 
-	public override void Validate2(string[] values, ref FieldValueList messages)
+	public override void Validate(string[] values, ref FieldValueList messages)
 	{
 		if (values.Length <= 0)
 		{

@@ -1,14 +1,14 @@
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Intuit.Payroll.Gateway.UI;
-using Intuit.CasServices.DataProvider;
-using Intuit.Payroll.Data;
 using Intuit.Payroll.ServiceGateway.Util;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.UI.WinClientApp;
 
 internal partial class MessagePatternValidator : ArgumentCommand, IValidator
 {
+	private Regex regex;
+	private string message;
+
 	public MessagePatternValidator(string pattern, string message)
 	{
 		this.message = string.Empty;
@@ -22,7 +22,7 @@ internal partial class MessagePatternValidator : ArgumentCommand, IValidator
 		}
 	}
 
-	public override void Validate6(string[] values, ref FieldValueList messages)
+	public override void Validate(string[] values, ref FieldValueList messages)
 	{
 		if (values == null || values.Length <= 0)
 		{

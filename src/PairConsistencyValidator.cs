@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Intuit.Payroll.Gateway.UI;
-using Intuit.CasServices.DataProvider;
-using Intuit.Payroll.Data;
 using Intuit.Payroll.ServiceGateway.Util;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.UI.WinClientApp;
 
 internal class PairConsistencyValidator : ArgumentCommand, IValidator
 {
@@ -19,7 +16,7 @@ internal class PairConsistencyValidator : ArgumentCommand, IValidator
 	{
 	}
 
-	public override void Validate7(string[] values, ref FieldValueList messages)
+	public override void Validate(string[] values, ref FieldValueList messages)
 	{
 		if (values.Length == 2 && !values[0].Equals(values[1]))
 		{

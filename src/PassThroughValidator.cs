@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Intuit.Payroll.Gateway.UI;
-using Intuit.CasServices.DataProvider;
-using Intuit.Payroll.Data;
 using Intuit.Payroll.ServiceGateway.Util;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.UI.WinClientApp;
 
 internal class PassThroughValidator : ArgumentCommand, IValidator
 {
@@ -13,7 +10,7 @@ internal class PassThroughValidator : ArgumentCommand, IValidator
 	{
 	}
 
-	public override void Validate10(string[] values, ref FieldValueList messages)
+	public override void Validate(string[] values, ref FieldValueList messages)
 	{
 		this.ExecuteChildren(values, ref messages);
 	}

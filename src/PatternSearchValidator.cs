@@ -3,14 +3,13 @@ using System.Data;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Intuit.Payroll.Gateway.UI;
-using Intuit.CasServices.DataProvider;
-using Intuit.Payroll.Data;
 using Intuit.Payroll.ServiceGateway.Util;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.UI.WinClientApp;
 
 internal partial class PatternSearchValidator : ArgumentCommand, IValidator
 {
+	private static readonly string IPADDRESS;
+
 	public PatternSearchValidator()
 	{
 	}
@@ -19,7 +18,7 @@ internal partial class PatternSearchValidator : ArgumentCommand, IValidator
 	{
 	}
 
-	public override void Validate3(string[] values, ref FieldValueList messages)
+	public override void Validate(string[] values, ref FieldValueList messages)
 	{
 		if (values.Length <= 0)
 		{

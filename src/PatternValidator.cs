@@ -2,16 +2,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Intuit.Payroll.Gateway.UI;
-using Intuit.CasServices.DataProvider;
-using Intuit.Payroll.Data;
 using Intuit.Payroll.ServiceGateway.Util;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.UI.WinClientApp;
 
 using System.Text.RegularExpressions;
 
 internal partial class PatternValidator : ArgumentCommand, IValidator
 {
+	private static readonly string pattern;
+
 	public PatternValidator()
 	{
 	}
@@ -20,7 +19,7 @@ internal partial class PatternValidator : ArgumentCommand, IValidator
 	{
 	}
 
-	public override void Validate11(string[] values, ref FieldValueList messages)
+	public override void Validate(string[] values, ref FieldValueList messages)
 	{
 		if (values.Length <= 0)
 		{

@@ -1,10 +1,8 @@
 using System;
 
 using Intuit.Payroll.Gateway.UI;
-using Intuit.Payroll.Data;
 using Intuit.Payroll.ServiceGateway.Util;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.Calculator.Api;
 using Intuit.Payroll.Rules.Api;
 
 

@@ -219,7 +219,7 @@ internal class PaymentPagePresenter : LoginPanel
 		form = credentialsC;
 	}
 
-	public override void GetLayout()
+	public override void Prepare()
 	{
 		string bankAccountNumber;
 		string bankAccountNumberDisplay;
@@ -228,7 +228,7 @@ internal class PaymentPagePresenter : LoginPanel
 
 		PaymentDetailsForm c = credentialsC;
 
-		IEFPPayment IEFPPayment = PaymentSession.Instance();
+		IEFPPayment IEFPPayment = credentials.Payment;
 
 		if (IEFPPayment.AgencyDescription != null)
 		{
@@ -262,20 +262,20 @@ internal class PaymentPagePresenter : LoginPanel
 			c.ReasonValue.Hide();
 		}
 
-		if (PaymentSession.Instance() == null)
+		if (credentials.Payment == null)
 		{
 			return;
 		}
 
-		paymentValue = PaymentSession.Instance().PaymentInformation.PaymentAmountTotal;
+		paymentValue = credentials.Payment.PaymentInformation.PaymentAmountTotal;
 		if (!paymentValue.ToString().Equals(String.Empty))
 		{
-			c.AmountValue.Text = PaymentSession.Instance().PaymentInformation.PaymentAmountTotal.ToString("C");
+			c.AmountValue.Text = credentials.Payment.PaymentInformation.PaymentAmountTotal.ToString("C");
 		}
 
-		c.AccountValue.Text = PaymentSession.Instance().BankAccount.IsChecking ? "Checking" : "Savings";
+		c.AccountValue.Text = credentials.Payment.BankAccount.IsChecking ? "Checking" : "Savings";
 
-		bankAccountNumber = PaymentSession.Instance().BankAccount.AccountNumber;
+		bankAccountNumber = credentials.Payment.BankAccount.AccountNumber;
 		bankAccountNumberDisplay = "";
 		if (bankAccountNumber.Length >= 5)
 		{
@@ -290,7 +290,7 @@ internal class PaymentPagePresenter : LoginPanel
 		}
 		c.MaskedAccountValue.Text = bankAccountNumberDisplay;
 
-		c.RoutingValue.Text = PaymentSession.Instance().BankAccount.RoutingTransitNumber;
+		c.RoutingValue.Text = credentials.Payment.BankAccount.RoutingTransitNumber;
 	}
 
 	protected override void AfterPlace(ref Control c)

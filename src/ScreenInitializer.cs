@@ -7,7 +7,7 @@ internal class ScreenInitializer
 	internal void Run(IProcessStep step)
 	{
 		step.Complete();
-		step.GetLayout();
+		step.Prepare();
 		step.Initialize();
 		step.Process();
 	}

@@ -11,16 +11,15 @@ internal class SummaryPresenter : LoginPanel
 		form = detailsForm;
 	}
 
-	public override void GetLayout()
+	public override void Prepare()
 	{
 		int NUM = 12;
 		
 		DetailsForm details = detailsForm;
-		PaymentSession.a();
-		details.ValueLabelTop.Text = PaymentSession.a().SenderId;
+		details.ValueLabelTop.Text = credentials.Enrollment.SenderId;
 		details.RightValueLabelTop.Text = Module.a("", NUM);
 		details.RightValueLabelBottom.Text = System.DateTime.Now.ToShortDateString();
-		details.ValueLabelBottom.Text = PaymentSession.a().AgencyDescription;
-		details.InfoBox.Text = PaymentSession.a().UIString + Module.a("", NUM);
+		details.ValueLabelBottom.Text = credentials.Enrollment.AgencyDescription;
+		details.InfoBox.Text = credentials.Enrollment.UIString + Module.a("", NUM);
 	}
 }

@@ -2,11 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Intuit.Payroll.Gateway.UI;
-using Intuit.CasServices.DataProvider;
-using Intuit.Payroll.Data;
 using Intuit.Payroll.ServiceGateway.Util;
 using Intuit.Payroll.ServiceGateway.Api;
-using Intuit.Payroll.UI.WinClientApp;
 using Intuit.Payroll.Rules;
 
 namespace Intuit.Payroll.Gateway.UI.Api
