@@ -690,7 +690,7 @@ internal class CredentialsForm : Form
         this.HelpLinkLabel.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.HelpLinkLabel.Location = new System.Drawing.Point(8, 20);
         this.HelpLinkLabel.Name = "HelpLinkLabel";
-        this.HelpLinkLabel.Size = new System.Drawing.Size(536, 12);
+        this.HelpLinkLabel.Size = new System.Drawing.Size(536, 16);
         this.HelpLinkLabel.TabIndex = 33;
         this.HelpLinkLabel.Tag = "TermsOfUse";
         //
