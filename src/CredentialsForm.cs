@@ -546,6 +546,7 @@ internal class CredentialsForm : Form
     private void btnSave_Click(object sender, System.EventArgs e)
     {
         isCancelBtnRequired = true;
+        DialogResult = System.Windows.Forms.DialogResult.OK;
     }
 
     private void btnCancel_Click(object sender, System.EventArgs e)
@@ -657,7 +658,6 @@ internal class CredentialsForm : Form
         //
         // OkButton
         //
-        this.OkButton.DialogResult = System.Windows.Forms.DialogResult.OK;
         this.OkButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
         this.OkButton.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
         this.OkButton.Location = new System.Drawing.Point(527, 56);

@@ -31,7 +31,7 @@ internal class DateFormatValidator : ArgumentCommand, IValidator
 			}
 			catch
 			{
-				messages.Add("TIMEERROR");
+				messages.Add(ResourceHelper.GetString("TIMEERROR"));
 			}
 		}
 		this.ExecuteChildren(values, ref messages);

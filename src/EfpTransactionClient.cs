@@ -52,11 +52,11 @@ class EfpTransactionClient {
         return signNow;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse SubmitPayment(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPPayment payment) {
-        if (!this.EnsureConnection())
-            return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single transaction cannot be processed.", "Single transaction cannot be processed.");
         this.workflow.Reset();
         this.workflow.SubmitMethod = RecordKind.Header;
+        if (!this.EnsureConnection())
+            return null;
         this.workflow.Payment = payment;
         this.workflow.ServiceCredentials = credentials;
         Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
@@ -95,11 +95,11 @@ class EfpTransactionClient {
         return h;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList SubmitPaymentBatch(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPPayment payment, long lastToken) {
-        if (!this.EnsureConnection())
-            return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single transaction cannot be processed.", "Single transaction cannot be processed.");
         this.workflow.Reset();
         this.workflow.SubmitMethod = RecordKind.Header;
+        if (!this.EnsureConnection())
+            return null;
         this.workflow.Payment = payment;
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
@@ -127,11 +127,11 @@ class EfpTransactionClient {
         return k;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionCredRespList SubmitPaymentWithCredentials(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPPayment payment, Intuit.Payroll.ServiceGateway.Api.IEFPAgencyCredentials agencyCredentials, bool isPending, long lastToken) {
-        if (!this.EnsureConnection())
-            return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Create low value pay key transaction cannot be processed.", "Create low value pay key transaction cannot be processed.");
         this.workflow.Reset();
         this.workflow.SubmitMethod = RecordKind.Footer;
+        if (!this.EnsureConnection())
+            return null;
         this.workflow.Payment = payment;
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
@@ -167,10 +167,10 @@ class EfpTransactionClient {
         return k;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList FetchTransactionList(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, long lastToken) {
-        if (!this.EnsureConnection())
-            return new Intuit.Payroll.ServiceGateway.Api.EFPTransactionResponseList();
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Api cannot be called", "Api cannot be called");
         this.workflow.Reset();
+        if (!this.EnsureConnection())
+            return new Intuit.Payroll.ServiceGateway.Api.EFPTransactionResponseList();
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
         Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList h = null;
@@ -201,11 +201,11 @@ class EfpTransactionClient {
         return h;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse SubmitEnrollment(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPEnrollment enrollment) {
-        if (!this.EnsureConnection())
-            return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Processing single pending enrollment is not allowed.", "Processing single pending enrollment is not allowed.");
         this.workflow.Reset();
         this.workflow.SubmitMethod = RecordKind.Begin;
+        if (!this.EnsureConnection())
+            return null;
         this.workflow.Enrollment = enrollment;
         this.workflow.ServiceCredentials = credentials;
         Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
@@ -240,11 +240,11 @@ class EfpTransactionClient {
         return h;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse SubmitFiling(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPFiling filing) {
-        if (!this.EnsureConnection())
-            return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single filing transaction cannot be processed.", "Single filing transaction cannot be processed.");
         this.workflow.Reset();
         this.workflow.SubmitMethod = RecordKind.End;
+        if (!this.EnsureConnection())
+            return null;
         this.workflow.Filing = filing;
         this.workflow.ServiceCredentials = credentials;
         Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
@@ -283,11 +283,11 @@ class EfpTransactionClient {
         return h;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList SubmitFilingBatch(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPFiling filing, long lastToken) {
-        if (!this.EnsureConnection())
-            return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single filing transaction cannot be processed.", "Single filing transaction cannot be processed.");
         this.workflow.Reset();
         this.workflow.SubmitMethod = RecordKind.End;
+        if (!this.EnsureConnection())
+            return null;
         this.workflow.Filing = filing;
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
@@ -314,11 +314,11 @@ class EfpTransactionClient {
         return k;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionCredRespList SubmitFilingWithCredentials(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPFiling filing, Intuit.Payroll.ServiceGateway.Api.IEFPAgencyCredentials agencyCredentials, bool isPending, long lastToken) {
-        if (!this.EnsureConnection())
-            return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Create low value pay key transaction cannot be processed.", "Create low value pay key transaction cannot be processed.");
         this.workflow.Reset();
         this.workflow.SubmitMethod = RecordKind.Separator;
+        if (!this.EnsureConnection())
+            return null;
         this.workflow.Filing = filing;
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
@@ -353,11 +353,11 @@ class EfpTransactionClient {
         return k;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList SubmitPaymentAndFilingBatch(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPPaymentAndFiling paymentAndFiling, long lastToken) {
-        if (!this.EnsureConnection())
-            return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Multi batch transaction with filing transaction cannot be processed.", "Multi batch transaction with filing transaction cannot be processed.");
         this.workflow.Reset();
         this.workflow.SubmitMethod = RecordKind.Detail;
+        if (!this.EnsureConnection())
+            return null;
         this.workflow.Payment = paymentAndFiling.Payment;
         this.workflow.Filing = paymentAndFiling.Filing;
         this.workflow.ServiceCredentials = credentials;
@@ -385,11 +385,11 @@ class EfpTransactionClient {
         return k;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse SubmitPaymentAndFiling(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPPaymentAndFiling paymentAndFiling) {
-        if (!this.EnsureConnection())
-            return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single payment and filing transaction cannot be processed.", "Single payment and filing transaction cannot be processed.");
         this.workflow.Reset();
         this.workflow.SubmitMethod = RecordKind.Detail;
+        if (!this.EnsureConnection())
+            return null;
         this.workflow.Payment = paymentAndFiling.Payment;
         this.workflow.Filing = paymentAndFiling.Filing;
         this.workflow.ServiceCredentials = credentials;
@@ -448,11 +448,11 @@ class EfpTransactionClient {
         return h;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList SubmitFilingBatchConditional(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPFiling filing, long lastToken, bool signNow) {
-        if (!this.EnsureConnection())
-            return null;
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Multi filing transaction cannot be processed.", "Multi filing transaction cannot be processed.");
         this.workflow.Reset();
         this.workflow.SubmitMethod = RecordKind.Total;
+        if (!this.EnsureConnection())
+            return null;
         if (signNow)
             this.workflow.ConfiguredWorkflow = (Intuit.Payroll.ServiceGateway.Api.WorkflowConfigFlags)14;
         else

@@ -38,7 +38,7 @@ internal class HelpLinkPanel : LoginPanel
         LinkLabel helpLink = (LinkLabel)handler.OwnerForm.HelpLinkLabel;
         HelpItem helpItem = ResourceHelper.GetHelpItem("HELP_LINK_ITEM");
         int linkLength = helpItem.value.Length;
-        helpLink.Text += "HELP_LINK_SEPARATOR";
+        helpLink.Text += ResourceHelper.GetString("HELP_LINK_SEPARATOR");
         int linkStart = helpLink.Text.Length;
         helpLink.Text += helpItem.value;
         helpLink.Links.Add(linkStart, linkLength);
@@ -86,7 +86,7 @@ internal class HelpLinkPanel : LoginPanel
         dialog.OkButton.Top = dialog.CancelBtn.Top;
         dialog.ButtonPanel.Height = dialog.OkButton.Bottom + 8;
         dialog.Height = dialog.ButtonPanel.Bottom + dialog.Location.Y + (dialog.Height - dialog.ClientSize.Height);
-        dialog.OkButton.Text = "OK_BUTTON_TEXT";
+        dialog.OkButton.Text = ResourceHelper.GetString("OK_BUTTON_TEXT");
     }
 
     private sealed class LinkClickHandler

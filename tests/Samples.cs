@@ -26,7 +26,7 @@ internal static class Samples
         payment.Subcategories.Add(new EFPSubcategory { Description = "Social security and Medicare taxes", Amount = 1530.00 });
         payment.Subcategories.Add(new EFPSubcategory { Description = "Federal income tax withheld", Amount = 951.00 });
         payment.TaxpayerInformation.Name = "Acme Tools";
-        payment.ContactInformation.Phone = "(555) 123-4567";
+        payment.ContactInformation.Phone = "555-123-4567";
         return payment;
     }
 

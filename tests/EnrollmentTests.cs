@@ -1,0 +1,51 @@
+using System;
+using Intuit.Payroll.Gateway.UI.Api;
+using Intuit.Payroll.ServiceGateway.Api;
+using Xunit;
+
+public class EnrollmentTests
+{
+    private static void SignEnrollment(DetailsForm form)
+    {
+        DialogDriver.Sign(form, "CompanyID", "2024-01-15", "EnrollmentGroupID", "CA1234", "Url", "https://acmetools.example", "RoutingNumber", "011000015");
+    }
+
+    [Fact]
+    public void SubmitEnrollmentShowsTheEnrollmentAndAnswersTheConfirmedResponse()
+    {
+        string senderShown = null, receiptFilingId = null;
+        using (new DialogDriver()
+            .On<DetailsForm>(form => { senderShown = form.ValueLabelTop.Text; SignEnrollment(form); })
+            .On<EnrollmentForm>(receipt => { receiptFilingId = receipt.FilingIdValue.Text; receipt.pnlButton1.PerformClick(); }))
+        {
+            EFPTransactionProcessor processor = new EFPTransactionProcessor();
+            IEFPEnrollment enrollment = processor.CreateEFPEnrollment();
+            enrollment.EnrollmentGroupId = "CompanyID";
+            enrollment.AgencyDescription = "Internal Revenue Service";
+            enrollment.SenderId = "ACME001";
+            IEFPTransactionResponse response = processor.SubmitEnrollment(Samples.Service(), enrollment);
+
+            Assert.Equal("ACME001", senderShown);
+            Assert.True(response.FilingId > 0);
+            Assert.Equal(response.FilingId.ToString(), receiptFilingId);
+        }
+    }
+
+    [Fact]
+    public void EnrollmentFacadeSubmitsTheHeaderAndBodyAsOneEnrollment()
+    {
+        string agencyOnReceipt = null;
+        using (new DialogDriver()
+            .On<DetailsForm>(SignEnrollment)
+            .On<EnrollmentForm>(receipt => { agencyOnReceipt = receipt.AgencyValue.Text; receipt.pnlButton1.PerformClick(); }))
+        {
+            IEFPEnrollmentFacade facade = EFPGatewayObjectBroker.GetInstance().EFPEnrollmentFacade();
+            EFPEnrollmentRequestHeader header = new EFPEnrollmentRequestHeader { ServiceCredentials = Samples.Service(), EnrollmentGroupId = "CompanyID", AgencyDescription = "Internal Revenue Service", SenderId = "ACME001" };
+            IEFPTransactionResponse response = facade.SubmitEnrollment(header, "<enrollment/>");
+
+            Assert.Same(facade, EFPGatewayObjectBroker.GetInstance().EFPEnrollmentFacade());
+            Assert.True(response.FilingId > 0);
+            Assert.Equal("Internal Revenue Service", agencyOnReceipt);
+        }
+    }
+}
