@@ -193,9 +193,9 @@ internal class LoginPanel : IProcessStep
 		linkLabel.Text = item.value;
 		linkLabel.Tag = item.helplink.ToString();
 		linkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(view.OnHelpLinkClicked);
-		if (control is TextBox)
+		if (control is TextBoxBase)
 		{
-			TextBox bxInput = (TextBox)control;
+			TextBoxBase bxInput = (TextBoxBase)control;
 			ToolTip toolTip = new ToolTip();
 			toolTip.ShowAlways = true;
 			toolTip.SetToolTip(bxInput, item.example);
