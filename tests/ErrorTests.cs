@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Intuit.Payroll.Gateway.UI.Api;
 using Intuit.Payroll.ServiceGateway.Api;
@@ -72,6 +73,37 @@ public class ErrorTests
             Assert.Equal(new[] { first, second }, Enumerable.Range(0, list.Count).Select(i => list.Item(i).FilingId));
         }
     }
+
+    [Fact]
+    public void WithoutNetworkAW2CallOffersToDialAndShowsTheReEnrollNoticeWhenDialingFails()
+    {
+        string notice = null;
+        using (new DialogDriver()
+            .On<NoticeDialog>(dialog => { notice = dialog.Controls["reasonText"].Text; dialog.Close(); })
+            .On<Form>(question => question.DialogResult = DialogResult.Yes))
+        {
+            int home = open("/proc/thread-self/ns/net", 0);
+            Assert.Equal(0, unshare(0x40000000));
+            try
+            {
+                Assert.Null(new EFPTransactionProcessor().SyncSubmitW2ForWarehousing(Samples.Service(), Samples.Filing(), 0, true));
+            }
+            finally
+            {
+                setns(home, 0x40000000);
+            }
+        }
+        Assert.Equal(ResIDs.F2 + ResourceHelper.GetString("Open dialog to re-enroll EV Masked Account for your business."), notice);
+    }
+
+    [DllImport("libc")]
+    private static extern int open(string path, int flags);
+
+    [DllImport("libc")]
+    private static extern int unshare(int flags);
+
+    [DllImport("libc")]
+    private static extern int setns(int fd, int nstype);
 
     private static void Sign(PaymentDetailsForm form)
     {
