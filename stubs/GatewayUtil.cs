@@ -142,10 +142,7 @@ namespace Intuit.Payroll.ServiceGateway.Util
     {
         public ImplementationTypeNameAttribute(string typeName)
         {
-            TypeName = typeName;
         }
-
-        public string TypeName { get; }
     }
 }
 
