@@ -167,10 +167,10 @@ class EfpTransactionClient {
         return k;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList FetchTransactionList(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, long lastToken) {
-        Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Api cannot be called", "Api cannot be called");
-        this.workflow.Reset();
         if (!this.EnsureConnection())
             return new Intuit.Payroll.ServiceGateway.Api.EFPTransactionResponseList();
+        Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Api cannot be called", "Api cannot be called");
+        this.workflow.Reset();
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
         Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList h = null;

@@ -193,9 +193,9 @@ internal class LoginPanel : IProcessStep
 		linkLabel.Text = item.value;
 		linkLabel.Tag = item.helplink.ToString();
 		linkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(view.OnHelpLinkClicked);
-		if (control is TextBoxBase)
+		if (control is TextBox)
 		{
-			TextBoxBase bxInput = (TextBoxBase)control;
+			TextBox bxInput = (TextBox)control;
 			ToolTip toolTip = new ToolTip();
 			toolTip.ShowAlways = true;
 			toolTip.SetToolTip(bxInput, item.example);

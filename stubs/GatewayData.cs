@@ -254,11 +254,6 @@ namespace Intuit.Payroll.ServiceGateway.Api
         public string AgencyDescription { get; set; } = string.Empty;
         public string SenderId { get; set; } = string.Empty;
         public string LegalName { get; set; } = string.Empty;
-
-        public override string ToString()
-        {
-            return DataText.Describe(this);
-        }
     }
 
     public interface IEFPPaymentAndFiling
@@ -271,11 +266,6 @@ namespace Intuit.Payroll.ServiceGateway.Api
     {
         public IEFPPayment Payment { get; set; }
         public IEFPFiling Filing { get; set; }
-
-        public override string ToString()
-        {
-            return DataText.Describe(this);
-        }
     }
 
     public interface IEFPAgencyCredentials

@@ -5,15 +5,10 @@ using System.Collections.Generic;
 
 namespace Intuit.Payroll.ServiceGateway.Api
 {
-    /// <summary>How a W-2 warehousing submission runs; the UI tests ShowProgress (2).</summary>
+    /// <summary>How a W-2 warehousing submission runs; the UI reaches its flags by number (2: show progress).</summary>
     [Flags]
     public enum WorkflowConfigFlags
     {
-        None = 0,
-        VerifyCredentials = 1,
-        ShowProgress = 2,
-        ShowMessages = 4,
-        StoreForms = 8,
         All = -1
     }
 
@@ -137,11 +132,6 @@ namespace Intuit.Payroll.ServiceGateway.Api
         public long FilingId { get; set; }
         public DateTime SubmissionDate { get; set; }
         public string Message { get; set; } = string.Empty;
-
-        public override string ToString()
-        {
-            return DataText.Describe(this);
-        }
     }
 
     public interface IEFPTransactionResponseList
@@ -168,11 +158,6 @@ namespace Intuit.Payroll.ServiceGateway.Api
         public void Add(IEFPTransactionResponse response)
         {
             items.Add(response);
-        }
-
-        public override string ToString()
-        {
-            return "[" + string.Join(", ", items) + "]";
         }
     }
 

@@ -45,13 +45,13 @@ namespace Intuit.Payroll.Rules.Api
         /// <summary>The group, or null when there is none of that id.</summary>
         IEnrollmentGroup GetEnrollmentGroup(string enrollmentGroupId);
 
-        /// <summary>The template, or null when there is none of that id.</summary>
+        /// <summary>The template; NoResultsFoundException when there is none of that id.</summary>
         IRulesPaymentTemplate GetPaymentTemplate(string paymentTemplateId);
     }
 
     public interface IFormRulesInfo
     {
-        /// <summary>The template, or null when there is none of that id.</summary>
+        /// <summary>The template; NoResultsFoundException when there is none of that id.</summary>
         IRulesFormTemplate GetFormTemplateByFormTemplateID(string formTemplateId);
     }
 
@@ -152,7 +152,6 @@ namespace Intuit.Payroll.Rules.Api
 
     public interface IRulesPaymentTemplate
     {
-        string Name { get; }
         string AgencyID { get; }
 
         /// <summary>The submit method of that id; the first one for an empty id; null when none.</summary>

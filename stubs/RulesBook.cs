@@ -42,12 +42,12 @@ namespace Intuit.Payroll.Rules.Api
 
         public IRulesPaymentTemplate GetPaymentTemplate(string paymentTemplateId)
         {
-            return Find(paymentTemplates, paymentTemplateId);
+            return Get(paymentTemplates, paymentTemplateId, "payment");
         }
 
         public IRulesFormTemplate GetFormTemplateByFormTemplateID(string formTemplateId)
         {
-            return Find(formTemplates, formTemplateId);
+            return Get(formTemplates, formTemplateId, "form");
         }
 
         public DateTime GetPaymentDueDate(IPaymentPeriodRequest request)
@@ -60,6 +60,16 @@ namespace Intuit.Payroll.Rules.Api
             DateTime month = new DateTime(request.AccrualDate.Year, request.AccrualDate.Month, 1).AddMonths(template.DueMonthsAfterAccrual);
             int day = Math.Min(template.DueDay, DateTime.DaysInMonth(month.Year, month.Month));
             return new DateTime(month.Year, month.Month, day);
+        }
+
+        private static Template Get(Dictionary<string, Template> templates, string id, string kind)
+        {
+            Template template = Find(templates, id);
+            if (template == null)
+            {
+                throw new NoResultsFoundException("No " + kind + " template '" + id + "'.");
+            }
+            return template;
         }
 
         private static T Find<T>(Dictionary<string, T> items, string id) where T : class

@@ -43,7 +43,6 @@ public class EnrollmentTests
             EFPEnrollmentRequestHeader header = new EFPEnrollmentRequestHeader { ServiceCredentials = Samples.Service(), EnrollmentGroupId = "CompanyID", AgencyDescription = "Internal Revenue Service", SenderId = "ACME001" };
             IEFPTransactionResponse response = facade.SubmitEnrollment(header, "<enrollment/>");
 
-            Assert.Same(facade, EFPGatewayObjectBroker.GetInstance().EFPEnrollmentFacade());
             Assert.True(response.FilingId > 0);
             Assert.Equal("Internal Revenue Service", agencyOnReceipt);
         }

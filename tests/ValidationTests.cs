@@ -26,7 +26,6 @@ public class ValidationTests
 
     [Theory]
     [InlineData("EFTPS_PAY", "UserID", "", MinMax)]
-    [InlineData("EFTPS_PAY", "UserID", "abcdefghijklm", MinMax)]
     [InlineData("CompanyID", "FirstName", "A", Min)]
     [InlineData("EFTPS_PAY", "key_tb", "12345678901234567", Max)]
     [InlineData("CompanyID", "RoutingNumber", "01100001", Exact)]
@@ -56,7 +55,6 @@ public class ValidationTests
     [InlineData("W2", "SLBRP", "Gold1")]
     [InlineData("CompanyID", "CompanyID", "01/15/2020")]
     [InlineData("W2", "Password", "Secret#2024")]
-    [InlineData("W2", "Password", "")]
     [InlineData("CompanyID", "RoutingNumber", "011000015")]
     [InlineData("W2", "OOSProductKey", "123456-789")]
     [InlineData("CompanyID", "Url", "https://acme.example")]

@@ -233,7 +233,7 @@ namespace Intuit.Payroll.Gateway.UI.Api
         private void HandleError(Exception e)
         {
             Instrumentation.WriteLine(e.Message,nameof(EFPTransactionProcessor));
-            NameValuePair errorMessage = new NameValuePair(ResourceHelper.GetString(UNHANDLED_ERROR_PROBLEM_KEY) + e.Message, ResourceHelper.GetString(UNHANDLED_ERROR_SOLUTION_KEY));
+            NameValuePair errorMessage = new NameValuePair(ResourceHelper.GetString(UNHANDLED_ERROR_PROBLEM_KEY) + "\u0020" + e.Message, ResourceHelper.GetString(UNHANDLED_ERROR_SOLUTION_KEY));
             NoticeDialog dialog = new NoticeDialog(errorMessage);
             dialog.ShowDialog();
         }
