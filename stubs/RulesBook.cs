@@ -52,8 +52,8 @@ namespace Intuit.Payroll.Rules.Api
 
         public DateTime GetPaymentDueDate(IPaymentPeriodRequest request)
         {
-            Template template = Find(paymentTemplates, request.PaymentTemplateId);
-            if (template == null || template.DueDay == 0)
+            Template template = Get(paymentTemplates, request.PaymentTemplateId, "payment");
+            if (template.DueDay == 0)
             {
                 throw new NoResultsFoundException("No due-date rule for payment template '" + request.PaymentTemplateId + "'.");
             }
