@@ -24,7 +24,7 @@ internal partial class CompositeFormatValidator : ArgumentCommand, IValidator
 	{
 		if (values.Length <= 0)
 		{
-			messages.Add("FORMAT_ERROR");
+			messages.Add(ResourceHelper.GetString("FORMAT_ERROR"));
 			return;
 		}
 		string value = values[0];

@@ -80,6 +80,7 @@ internal class CredentialFieldFactory
 			g = inputControl.CreateGraphics();
 			inputControlWidthCharAtorSize = g.MeasureString(inputControlWidthChardAtor.ToString(), inputControl.Font);
 			inputControl.Width = inputControlWidthCharAtorSize.ToSize().Width;
+			g.Dispose();
 		}
 
 		inputControl.CausesValidation = inputField.IsRequired;
@@ -122,6 +123,7 @@ internal class CredentialFieldFactory
 		}
 
 		inputControl.EndUpdate();
+		g.Dispose();
 
 		inputControl.DropDownStyle = ComboBoxStyle.DropDownList;
 		inputControl.CausesValidation = inputField.IsRequired;

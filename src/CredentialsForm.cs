@@ -639,7 +639,7 @@ internal class CredentialsForm : Form
         this.ClearButton = new System.Windows.Forms.Button();
         this.HeaderGroup = new System.Windows.Forms.GroupBox();
         this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
-        this.errorProvider = new System.Windows.Forms.ErrorProvider();
+        this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
         this.FieldsGroup.SuspendLayout();
         this.ButtonPanel.SuspendLayout();
         this.SuspendLayout();

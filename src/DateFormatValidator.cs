@@ -19,7 +19,7 @@ internal class DateFormatValidator : ArgumentCommand, IValidator
 	{
 		if (values.Length <= 0)
 		{
-			messages.Add("TIMEERROR");
+			messages.Add(ResourceHelper.GetString("TIMEERROR"));
 			return;
 		}
 		string value = values[0];

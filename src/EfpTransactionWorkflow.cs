@@ -222,8 +222,7 @@ internal class EfpTransactionWorkflow
         transactionTimer.Start();
         IEFPTransactionResponseList result = service.Submit(transactionRequest);
         transactionTimer.Stop();
-        if (result.Count > 0)
-            transactionResponse = result.Item(0);
+        transactionResponse = result.Count > 0 ? result.Item(0) : null;
 
         Instrumentation.WriteLine("", "", transactionTimer.TotalMilliseconds);
         return transactionResponse;
@@ -281,8 +280,7 @@ internal class EfpTransactionWorkflow
         transactionTimer.Start();
         IEFPTransactionResponseList result = service.Submit(transactionRequest);
         transactionTimer.Stop();
-        if (result.Count > 0)
-            transactionResponse = result.Item(0);
+        transactionResponse = result.Count > 0 ? result.Item(0) : null;
 
         Instrumentation.WriteLine("", "", transactionTimer.TotalMilliseconds);
         return transactionResponse;
@@ -338,8 +336,7 @@ internal class EfpTransactionWorkflow
         IEFPTransactionResponseList result = service.Submit(request);
         transactionTimer.Stop();
 
-        if (result.Count > 0)
-            transactionResponse = result.Item(0);
+        transactionResponse = result.Count > 0 ? result.Item(0) : null;
 
         Instrumentation.WriteLine("", "", transactionTimer.TotalMilliseconds);
         return transactionResponse;
@@ -355,8 +352,7 @@ internal class EfpTransactionWorkflow
         transactionTimer.Start();
         IEFPTransactionResponseList result = service.Submit(transactionRequest);
         transactionTimer.Stop();
-        if (result.Count > 0)
-            transactionResponse = result.Item(0);
+        transactionResponse = result.Count > 0 ? result.Item(0) : null;
 
         Instrumentation.WriteLine("", "", transactionTimer.TotalMilliseconds);
         return transactionResponse;
@@ -390,8 +386,7 @@ internal class EfpTransactionWorkflow
         transactionTimer.Start();
         IEFPTransactionResponseList result = service.Submit(transactionRequest);
         transactionTimer.Stop();
-        if (result.Count > 0)
-            transactionResponse = result.Item(0);
+        transactionResponse = result.Count > 0 ? result.Item(0) : null;
 
         Instrumentation.WriteLine("", "", transactionTimer.TotalMilliseconds);
         return transactionResponse;

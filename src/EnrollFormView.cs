@@ -30,7 +30,7 @@ internal class LoginPanel : IProcessStep
 		Control last = null;
 		view.SetFocusedField(view.FieldsGroup);
 		last = PlaceLoginText(view, data, last);
-		last = PlaceEnrollText(view, data, last);
+		last = PlaceEnrollText(view, data, last) ?? view.HelpLinkLabel;
 		AddInputFields(ref last);
 		view.FieldsGroup.Height = last.Bottom + 20;
 	}
@@ -103,7 +103,7 @@ internal class LoginPanel : IProcessStep
 		last = view.OkButton;
 		view.ButtonPanel.Height = last.Bottom + 8;
 		view.SetFocusedField(view.ButtonPanel);
-		int bottom = view.GetFocusedField().Bottom + view.Location.Y;
+		int bottom = view.GetFocusedField().Bottom;
 		view.Height = bottom + (view.Height - view.ClientSize.Height);
 	}
 

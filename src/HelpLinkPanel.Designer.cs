@@ -85,7 +85,7 @@ internal class HelpLinkPanel : LoginPanel
         dialog.CancelBtn.Top = dialog.TitleLabel.Bottom + 4;
         dialog.OkButton.Top = dialog.CancelBtn.Top;
         dialog.ButtonPanel.Height = dialog.OkButton.Bottom + 8;
-        dialog.Height = dialog.ButtonPanel.Bottom + dialog.Location.Y + (dialog.Height - dialog.ClientSize.Height);
+        dialog.Height = dialog.ButtonPanel.Bottom + (dialog.Height - dialog.ClientSize.Height);
         dialog.OkButton.Text = ResourceHelper.GetString("OK_BUTTON_TEXT");
     }
 

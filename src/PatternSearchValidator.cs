@@ -22,7 +22,7 @@ internal partial class PatternSearchValidator : ArgumentCommand, IValidator
 	{
 		if (values.Length <= 0)
 		{
-			messages.Add("MISIP");
+			messages.Add(ResourceHelper.GetString("MISIP"));
 			return;
 		}
 		string value = values[0];
@@ -32,7 +32,7 @@ internal partial class PatternSearchValidator : ArgumentCommand, IValidator
 			{
 				Regex regex = new Regex(IPADDRESS);
 				Match match = regex.Match(value);
-				if (match.Success)
+				if (!match.Success)
 				{
 					messages.Add(ResourceHelper.GetString("MISIP"));
 				}

@@ -23,7 +23,7 @@ internal partial class PatternValidator : ArgumentCommand, IValidator
 	{
 		if (values.Length <= 0)
 		{
-			messages.Add("MISREGEX");
+			messages.Add(ResourceHelper.GetString("MISREGEX"));
 			return;
 		}
 		string value = values[0];

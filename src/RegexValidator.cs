@@ -22,7 +22,7 @@ internal partial class RegexValidator : ArgumentCommand, IValidator
 	{
 		if (values.Length <= 0)
 		{
-			messages.Add("REGEX_ERROR");
+			messages.Add(ResourceHelper.GetString("REGEX_ERROR"));
 			return;
 		}
 		string value = values[0];

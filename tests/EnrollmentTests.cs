@@ -7,7 +7,7 @@ public class EnrollmentTests
 {
     private static void SignEnrollment(DetailsForm form)
     {
-        DialogDriver.Sign(form, "CompanyID", "2024-01-15", "EnrollmentGroupID", "CA1234", "Url", "https://acmetools.example", "RoutingNumber", "011000015");
+        DialogDriver.Sign(form, "CompanyID", "2024-01-15", "EnrollmentGroupID", "CA1234", "Url", "https://acmetools.example", "RoutingNumber", "10.0.0.1");
     }
 
     [Fact]
@@ -28,6 +28,20 @@ public class EnrollmentTests
             Assert.Equal("ACME001", senderShown);
             Assert.True(response.FilingId > 0);
             Assert.Equal(response.FilingId.ToString(), receiptFilingId);
+        }
+    }
+
+    [Fact]
+    public void AnEnrollmentFormWithoutLoginOrEnrollTextStillShowsItsFields()
+    {
+        using (new DialogDriver().On<DetailsForm>(form => DialogDriver.Sign(form, "UserID", "acme2024")))
+        {
+            EFPTransactionProcessor processor = new EFPTransactionProcessor();
+            IEFPEnrollment enrollment = processor.CreateEFPEnrollment();
+            enrollment.EnrollmentGroupId = "STATE_EFT";
+            enrollment.AgencyDescription = "California EDD";
+
+            Assert.True(processor.SubmitEnrollment(Samples.Service(), enrollment).FilingId > 0);
         }
     }
 

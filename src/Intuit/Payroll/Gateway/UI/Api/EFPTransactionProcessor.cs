@@ -236,6 +236,7 @@ namespace Intuit.Payroll.Gateway.UI.Api
             NameValuePair errorMessage = new NameValuePair(ResourceHelper.GetString(UNHANDLED_ERROR_PROBLEM_KEY) + "\u0020" + e.Message, ResourceHelper.GetString(UNHANDLED_ERROR_SOLUTION_KEY));
             NoticeDialog dialog = new NoticeDialog(errorMessage);
             dialog.ShowDialog();
+            dialog.Dispose();
         }
 
         private static readonly String UNHANDLED_ERROR_SOLUTION_KEY = nameof(UNHANDLED_ERROR_SOLUTION_KEY);
