@@ -40,7 +40,7 @@ internal class FilingSummaryBase : LoginPanel
         string accountNumber;
         string formattedAccountNumber;
 
-        view.AmountValue.Text = credentials.Filing.PaymentInformation.PaymentAmountTotal.ToString(str);
+        view.AmountValue.Text = credentials.Filing.PaymentInformation.PaymentAmountTotal.ToString("C");
 
         var bankAccount = credentials.Filing.BankAccount;
         view.AccountTypeValue.Text = bankAccount.IsChecking ? "Checking" : "Savings";
@@ -174,7 +174,7 @@ internal class FilingSummaryLayout : CredentialsForm
         NameCaption.Name = "CompanyProfileIdLabel";
         NameCaption.Size = new Size(72, 16);
         NameCaption.TabIndex = 2;
-        NameCaption.Text = "Company:";
+        NameCaption.Text = "Form:";
         NameCaption.TextAlign = ContentAlignment.MiddleRight;
 
         NameValue.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -195,7 +195,7 @@ internal class FilingSummaryLayout : CredentialsForm
         LegalNameCaption.Name = "FetchAgencyFilingProfileLabel";
         LegalNameCaption.Size = new Size(72, 16);
         LegalNameCaption.TabIndex = 6;
-        LegalNameCaption.Text = "Filing Period:";
+        LegalNameCaption.Text = "Company:";
         LegalNameCaption.TextAlign = ContentAlignment.MiddleRight;
 
         DateValue.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -209,7 +209,7 @@ internal class FilingSummaryLayout : CredentialsForm
         DateCaption.Name = "Label1";
         DateCaption.Size = new Size(96, 16);
         DateCaption.TabIndex = 4;
-        DateCaption.Text = "Bank Routing Number:";
+        DateCaption.Text = "Date:";
         DateCaption.TextAlign = ContentAlignment.MiddleRight;
 
         PeriodValue.Font = new Font("Microsoft Sans Serif",
@@ -227,14 +227,14 @@ internal class FilingSummaryLayout : CredentialsForm
         PeriodCaption.Name = "Label10";
         PeriodCaption.Size = new Size(72, 16);
         PeriodCaption.TabIndex = 8;
-        PeriodCaption.Text = "Dollar Amount:";
+        PeriodCaption.Text = "Period:";
         PeriodCaption.TextAlign = ContentAlignment.MiddleRight;
 
         AmountCaption.Location = new Point(360, 24);
         AmountCaption.Name = "Label2";
         AmountCaption.Size = new Size(115, 16);
         AmountCaption.TabIndex = 0;
-        AmountCaption.Text = "Bank Account Type:";
+        AmountCaption.Text = "Amount:";
         AmountCaption.TextAlign = ContentAlignment.MiddleRight;
 
         AmountValue.Font = new Font("Microsoft Sans Serif",
@@ -252,7 +252,7 @@ internal class FilingSummaryLayout : CredentialsForm
         AccountTypeCaption.Name = "Label3";
         AccountTypeCaption.Size = new Size(115, 16);
         AccountTypeCaption.TabIndex = 0;
-        AccountTypeCaption.Text = "Bank Account Number:";
+        AccountTypeCaption.Text = "Account Type:";
         AccountTypeCaption.TextAlign = ContentAlignment.MiddleRight;
 
         AccountTypeValue.Font = new Font("Microsoft Sans Serif",
@@ -271,7 +271,7 @@ internal class FilingSummaryLayout : CredentialsForm
         AccountNumberCaption.Name = "Label4";
         AccountNumberCaption.Size = new Size(115, 16);
         AccountNumberCaption.TabIndex = 0;
-        AccountNumberCaption.Text = "Bank Routing Number:";
+        AccountNumberCaption.Text = "Account Number:";
         AccountNumberCaption.TextAlign = ContentAlignment.MiddleRight;
 
         AccountNumberValue.Font = new Font("Microsoft Sans Serif",
@@ -289,7 +289,7 @@ internal class FilingSummaryLayout : CredentialsForm
         RoutingCaption.Name = "Label5";
         RoutingCaption.Size = new Size(115, 16);
         RoutingCaption.TabIndex = 0;
-        RoutingCaption.Text = "Amount:";
+        RoutingCaption.Text = "Routing Number:";
         RoutingCaption.TextAlign = ContentAlignment.MiddleRight;
 
         RoutingValue.Font = new Font("Microsoft Sans Serif",

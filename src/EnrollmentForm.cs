@@ -63,9 +63,9 @@ internal class EnrollmentForm : BaseForm
 		float lineHeight = printFont1.GetHeight( e.Graphics );
 		lineHeight += printFont1.GetHeight( e.Graphics ) / 2;
 
-		// get the lineage for setting names and values side-by-side
+		// get the lineage for setting names and values side-by-side, past the longest bold label
 		float xPos = e.MarginBounds.Left;
-		SizeF fontSize = e.Graphics.MeasureString( AgencyLabel.Text, printFont0 );
+		SizeF fontSize = e.Graphics.MeasureString( SubmissionDateLabel.Text, printFont1 );
 		float labelWidth = fontSize.Width;
 		float valueXPos = xPos + labelWidth + 36;
 
@@ -79,6 +79,7 @@ internal class EnrollmentForm : BaseForm
 		// print a line
 		Pen pen = new Pen( System.Drawing.Color.Black );
 		e.Graphics.DrawLine( pen, e.MarginBounds.Left, yPos, e.MarginBounds.Right, yPos );
+		pen.Dispose();
 
 		yPos += lineHeight;
 
@@ -110,6 +111,9 @@ internal class EnrollmentForm : BaseForm
 
 		// move it down so we're under the last string
 		yPos += printFont1.GetHeight( e.Graphics );
+		printFont0.Dispose();
+		printFont1.Dispose();
+		printFont2.Dispose();
 	}
 	
 	public override void AdjustLayout()
@@ -248,7 +252,7 @@ internal class EnrollmentForm : BaseForm
 		this.SenderIdLabel.Name = "lblPaymentDate";
 		this.SenderIdLabel.Size = new System.Drawing.Size(221, 19);
 		this.SenderIdLabel.TabIndex = 22;
-		this.SenderIdLabel.Text = "Payment Date:";
+		this.SenderIdLabel.Text = "Sender ID:";
 		this.SenderIdLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 		// 
 		// AgencyLabel
@@ -258,7 +262,7 @@ internal class EnrollmentForm : BaseForm
 		this.AgencyLabel.Name = "lblSenderId";
 		this.AgencyLabel.Size = new System.Drawing.Size(221, 19);
 		this.AgencyLabel.TabIndex = 21;
-		this.AgencyLabel.Text = "Intuit Sender ID:";
+		this.AgencyLabel.Text = "Agency:";
 		this.AgencyLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 		// 
 		// MessageLabel
@@ -278,7 +282,7 @@ internal class EnrollmentForm : BaseForm
 		this.SubmissionDateLabel.Name = "lblLegalName";
 		this.SubmissionDateLabel.Size = new System.Drawing.Size(221, 15);
 		this.SubmissionDateLabel.TabIndex = 18;
-		this.SubmissionDateLabel.Text = "Legal Name/Account Number:";
+		this.SubmissionDateLabel.Text = "Submission Date:";
 		this.SubmissionDateLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 		// 
 		// FilingIdLabel

@@ -136,7 +136,7 @@ internal class FilingReceiptForm : BaseForm
 		this.SubmissionDateLabel.Name = "lblFilingPeriod";
 		this.SubmissionDateLabel.Size = new System.Drawing.Size(221, 18);
 		this.SubmissionDateLabel.TabIndex = 18;
-		this.SubmissionDateLabel.Text = "Filing Period:";
+		this.SubmissionDateLabel.Text = "Submission Date:";
 		this.SubmissionDateLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 		// 
 		// CompanyLabel
@@ -146,7 +146,7 @@ internal class FilingReceiptForm : BaseForm
 		this.CompanyLabel.Name = "lbl1099UploadDate";
 		this.CompanyLabel.Size = new System.Drawing.Size(221, 18);
 		this.CompanyLabel.TabIndex = 28;
-		this.CompanyLabel.Text = "1099 Upload Date:";
+		this.CompanyLabel.Text = "Form Name:";
 		this.CompanyLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 		// 
 		// PeriodLabel
@@ -156,7 +156,7 @@ internal class FilingReceiptForm : BaseForm
 		this.PeriodLabel.Name = "lblFilingID";
 		this.PeriodLabel.Size = new System.Drawing.Size(221, 19);
 		this.PeriodLabel.TabIndex = 22;
-		this.PeriodLabel.Text = "GDA Folder URL:";
+		this.PeriodLabel.Text = "Filing Period:";
 		this.PeriodLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 		// 
 		// AgencyLabel
@@ -166,7 +166,7 @@ internal class FilingReceiptForm : BaseForm
 		this.AgencyLabel.Name = "lblDescription";
 		this.AgencyLabel.Size = new System.Drawing.Size(221, 19);
 		this.AgencyLabel.TabIndex = 21;
-		this.AgencyLabel.Text = "Status Description:";
+		this.AgencyLabel.Text = "Agency:";
 		this.AgencyLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 		// 
 		// IntroLabel
@@ -185,7 +185,7 @@ internal class FilingReceiptForm : BaseForm
 		this.FilingIdLabel.Name = "lblFilingFormName";
 		this.FilingIdLabel.Size = new System.Drawing.Size(231, 18);
 		this.FilingIdLabel.TabIndex = 19;
-		this.FilingIdLabel.Text = "Form Name:";
+		this.FilingIdLabel.Text = "Filing ID:";
 		this.FilingIdLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 		// 
 		// FilingReceiptForm
@@ -236,8 +236,8 @@ internal class FilingReceiptForm : BaseForm
 		//room for the label column. So some figues are in order.
 		//top provides the Left figure for the label column
 		float top = e.MarginBounds.Left;
-		//figure it out the with of the label and then we know where to start the data column
-		float width = e.Graphics.MeasureString( FilingIdLabel.Text, font ).Width;
+		//figure out the width of the longest label, printed in bold, and then we know where to start the data column
+		float width = e.Graphics.MeasureString( SubmissionDateLabel.Text, bold ).Width;
 		float second = top + width + 36;
 		//now set up the Vertical cursor. top is the top figure for the header and for the first label
 		float y = e.MarginBounds.Top;
@@ -252,6 +252,7 @@ internal class FilingReceiptForm : BaseForm
 		Pen pen = new Pen( Color.Black );
 		e.Graphics.DrawLine( pen, e.MarginBounds.Left, y,
 			e.MarginBounds.Right, y );
+		pen.Dispose();
 
 		y += fVerticalTab;
 
@@ -288,6 +289,9 @@ internal class FilingReceiptForm : BaseForm
 		e.Graphics.DrawString(PeriodBox.Text, font, System.Drawing.Brushes.Black, second, y );
 		y += fVerticalTab;
 
+		font.Dispose();
+		bold.Dispose();
+		header.Dispose();
 	}
 
 }

@@ -274,7 +274,7 @@ internal class FilingSummaryForm : BaseForm
 		float lineHeight = boldFont.GetHeight(e.Graphics);
 		lineHeight += boldFont.GetHeight(e.Graphics) / 2;
 		float left = e.MarginBounds.Left;
-		float labelWidth = e.Graphics.MeasureString(FilingIdLabel.Text, regularFont).Width;
+		float labelWidth = e.Graphics.MeasureString(FilingIdLabel.Text, boldFont).Width;
 		float valueLeft = left + labelWidth + 36;
 		float top = e.MarginBounds.Top;
 		e.Graphics.DrawString(Module.a("", NUM), titleFont, Brushes.Black, left, top);
@@ -282,6 +282,7 @@ internal class FilingSummaryForm : BaseForm
 		top += lineHeight;
 		var pen = new Pen(Color.Black);
 		e.Graphics.DrawLine(pen, e.MarginBounds.Left, top, e.MarginBounds.Right, top);
+		pen.Dispose();
 		top += lineHeight;
 		e.Graphics.DrawString(Intuit.Payroll.ServiceGateway.Util.ResourceHelper.GetString(Module.a("", NUM)), boldFont, Brushes.Black, left, top);
 		e.Graphics.DrawString(mContext.Payment.TaxpayerInformation.Name, regularFont, Brushes.Black, valueLeft, top);
@@ -316,6 +317,9 @@ internal class FilingSummaryForm : BaseForm
 			e.Graphics.DrawString(text, regularFont, Brushes.Black, valueLeft, top);
 			top += boldFont.GetHeight(e.Graphics);
 		}
+		regularFont.Dispose();
+		boldFont.Dispose();
+		titleFont.Dispose();
 	}
 	
 	private string GenerateSubcategoryLine(IEFPSubcategory subcategory)

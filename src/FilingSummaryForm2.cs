@@ -164,7 +164,7 @@ internal class FilingSummaryForm2 : BaseForm
         this.companyNameLabel.Name = "label1";
         this.companyNameLabel.Size = new System.Drawing.Size(221, 19);
         this.companyNameLabel.TabIndex = 28;
-        this.companyNameLabel.Text = "Payroll Client ID:";
+        this.companyNameLabel.Text = "Company Name:";
         this.companyNameLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         // 
         // periodBox
@@ -236,7 +236,7 @@ internal class FilingSummaryForm2 : BaseForm
         this.agencyLabel.Name = "label";
         this.agencyLabel.Size = new System.Drawing.Size(221, 19);
         this.agencyLabel.TabIndex = 21;
-        this.agencyLabel.Text = "Federal Depository Liability Confirmation Number:";
+        this.agencyLabel.Text = "Agency:";
         this.agencyLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         // 
         // submissionDateLabel
@@ -265,7 +265,7 @@ internal class FilingSummaryForm2 : BaseForm
         this.filingIdLabel.Name = "label2";
         this.filingIdLabel.Size = new System.Drawing.Size(221, 19);
         this.filingIdLabel.TabIndex = 19;
-        this.filingIdLabel.Text = "IRS Submission Date:";
+        this.filingIdLabel.Text = "Filing ID:";
         this.filingIdLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         // 
         // FilingSummaryForm2
@@ -323,7 +323,7 @@ internal class FilingSummaryForm2 : BaseForm
         lineHeight = printBold.GetHeight(e.Graphics);
         lineHeight += (printBold.GetHeight(e.Graphics) / 2);
         colWidth = marginBounds.Left;
-        xPos = colWidth + (e.Graphics.MeasureString(agencyLabel.Text, printFont).Width) + 36;
+        xPos = colWidth + (e.Graphics.MeasureString(periodLabel.Text, printBold).Width) + 36;
         marginBounds = e.MarginBounds;
         yPos = marginBounds.Top;
         e.Graphics.DrawString("FRA Payment Transcript", printLarge, Brushes.Black, colWidth, yPos);
@@ -331,6 +331,7 @@ internal class FilingSummaryForm2 : BaseForm
         yPos += lineHeight;
         Pen blackPen = new Pen(Color.Black);
         e.Graphics.DrawLine(blackPen, marginBounds.Left, yPos, marginBounds.Right, yPos);
+        blackPen.Dispose();
         yPos += lineHeight;
         e.Graphics.DrawString("Company Name:", printBold, Brushes.Black, colWidth, yPos);
         e.Graphics.DrawString(mContext.Payment.TaxpayerInformation.LegalName, printFont, Brushes.Black, xPos, yPos);
@@ -358,6 +359,9 @@ internal class FilingSummaryForm2 : BaseForm
         yPos += lineHeight;
         e.Graphics.DrawString(this.settlementDateLabel.Text, printBold, Brushes.Black, colWidth, yPos);
         e.Graphics.DrawString(this.settlementDateBox.Text, printFont, Brushes.Black, xPos, yPos);
+        printFont.Dispose();
+        printBold.Dispose();
+        printLarge.Dispose();
     }
 
 	#endregion

@@ -87,7 +87,7 @@ class HtmlHelpApi
             case ResultStatus.Pending:
             case ResultStatus.Timeout:
                 size = new System.Drawing.Size(450, 400);
-                location = new System.Drawing.Point(((form.Width / 2 - size.Width) / 2), (form.Height - size.Height) / 2);
+                location = new System.Drawing.Point((form.Width - size.Width) / 2, (form.Height - size.Height) / 2);
                 location = form.PointToScreen(location);
                 break;
             case ResultStatus.Success:

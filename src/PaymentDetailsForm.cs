@@ -84,7 +84,7 @@ internal class PaymentDetailsForm : CredentialsForm
 		this.AgencyCaption.Name = "lblBankName";
 		this.AgencyCaption.Size = new System.Drawing.Size(144, 16);
 		this.AgencyCaption.TabIndex = 0;
-		this.AgencyCaption.Text = "Bank Name:";
+		this.AgencyCaption.Text = "Agency:";
 		this.AgencyCaption.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
 		this.AgencyValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -99,7 +99,7 @@ internal class PaymentDetailsForm : CredentialsForm
 		this.FilingPeriodCaption.Name = "lblRoutingTransitNum";
 		this.FilingPeriodCaption.Size = new System.Drawing.Size(144, 16);
 		this.FilingPeriodCaption.TabIndex = 2;
-		this.FilingPeriodCaption.Text = "Routing/Transit Num:";
+		this.FilingPeriodCaption.Text = "Filing Period:";
 		this.FilingPeriodCaption.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
 		this.FilingPeriodValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -114,7 +114,7 @@ internal class PaymentDetailsForm : CredentialsForm
 		this.SettlementDateCaption.Name = "lblAccountType";
 		this.SettlementDateCaption.Size = new System.Drawing.Size(144, 16);
 		this.SettlementDateCaption.TabIndex = 6;
-		this.SettlementDateCaption.Text = "Account Type:";
+		this.SettlementDateCaption.Text = "Settlement Date:";
 		this.SettlementDateCaption.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
 		this.SettlementDateValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -129,7 +129,7 @@ internal class PaymentDetailsForm : CredentialsForm
 		this.ReasonCaption.Name = "lblAccountNum";
 		this.ReasonCaption.Size = new System.Drawing.Size(144, 16);
 		this.ReasonCaption.TabIndex = 0;
-		this.ReasonCaption.Text = "Account Num:";
+		this.ReasonCaption.Text = "Reason:";
 		this.ReasonCaption.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 		this.ReasonCaption.UseMnemonic = false;
 
@@ -145,7 +145,7 @@ internal class PaymentDetailsForm : CredentialsForm
 		this.AmountCaption.Name = "lblBankContact";
 		this.AmountCaption.Size = new System.Drawing.Size(115, 16);
 		this.AmountCaption.TabIndex = 0;
-		this.AmountCaption.Text = "Bank Contact:";
+		this.AmountCaption.Text = "Amount:";
 		this.AmountCaption.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
 		this.AmountValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -160,7 +160,7 @@ internal class PaymentDetailsForm : CredentialsForm
 		this.AccountCaption.Name = "lblBankPhone";
 		this.AccountCaption.Size = new System.Drawing.Size(115, 16);
 		this.AccountCaption.TabIndex = 0;
-		this.AccountCaption.Text = "Bank Phone:";
+		this.AccountCaption.Text = "Account Type:";
 		this.AccountCaption.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
 		this.AccountValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -175,7 +175,7 @@ internal class PaymentDetailsForm : CredentialsForm
 		this.MaskedAccountCaption.Name = "lblAgency";
 		this.MaskedAccountCaption.Size = new System.Drawing.Size(115, 16);
 		this.MaskedAccountCaption.TabIndex = 0;
-		this.MaskedAccountCaption.Text = "Tax Agency:";
+		this.MaskedAccountCaption.Text = "Account Number:";
 		this.MaskedAccountCaption.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
 		this.MaskedAccountValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -190,7 +190,7 @@ internal class PaymentDetailsForm : CredentialsForm
 		this.RoutingCaption.Name = "lblFilingPeriod";
 		this.RoutingCaption.Size = new System.Drawing.Size(115, 16);
 		this.RoutingCaption.TabIndex = 0;
-		this.RoutingCaption.Text = "Filing Period:";
+		this.RoutingCaption.Text = "Routing Number:";
 		this.RoutingCaption.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
 		this.RoutingValue.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -230,6 +230,11 @@ internal class PaymentPagePresenter : LoginPanel
 
 		IEFPPayment IEFPPayment = credentials.Payment;
 
+		if (credentials.Payment == null)
+		{
+			return;
+		}
+
 		if (IEFPPayment.AgencyDescription != null)
 		{
 			if (!IEFPPayment.AgencyDescription.Equals(String.Empty))
@@ -260,11 +265,6 @@ internal class PaymentPagePresenter : LoginPanel
 		{
 			c.ReasonCaption.Hide();
 			c.ReasonValue.Hide();
-		}
-
-		if (credentials.Payment == null)
-		{
-			return;
 		}
 
 		paymentValue = credentials.Payment.PaymentInformation.PaymentAmountTotal;

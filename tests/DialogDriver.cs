@@ -45,6 +45,20 @@ internal sealed class DialogDriver : IDisposable
         form.OkButton.PerformClick();
     }
 
+    /// <summary>The text shown right of the visible caption, on the same row; null where no such caption shows.</summary>
+    internal static string Beside(Control form, string caption)
+    {
+        Control label = All(form).FirstOrDefault(c => c.Visible && c.Text == caption);
+        return label == null ? null : label.Parent.Controls.Cast<Control>()
+            .Where(c => c != label && Math.Abs(c.Top - label.Top) <= 5 && c.Left >= label.Right)
+            .OrderBy(c => c.Left).Select(c => c.Text).FirstOrDefault();
+    }
+
+    private static IEnumerable<Control> All(Control parent)
+    {
+        return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+    }
+
     private void OnTick(object sender, EventArgs e)
     {
         foreach (Form form in Application.OpenForms.Cast<Form>().ToList())

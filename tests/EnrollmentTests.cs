@@ -13,10 +13,10 @@ public class EnrollmentTests
     [Fact]
     public void SubmitEnrollmentShowsTheEnrollmentAndAnswersTheConfirmedResponse()
     {
-        string senderShown = null, receiptFilingId = null;
+        string senderShown = null, receiptFilingId = null, senderOnReceipt = null;
         using (new DialogDriver()
             .On<DetailsForm>(form => { senderShown = form.ValueLabelTop.Text; SignEnrollment(form); })
-            .On<EnrollmentForm>(receipt => { receiptFilingId = receipt.FilingIdValue.Text; receipt.pnlButton1.PerformClick(); }))
+            .On<EnrollmentForm>(receipt => { receiptFilingId = receipt.FilingIdValue.Text; senderOnReceipt = DialogDriver.Beside(receipt, "Sender ID:"); receipt.pnlButton1.PerformClick(); }))
         {
             EFPTransactionProcessor processor = new EFPTransactionProcessor();
             IEFPEnrollment enrollment = processor.CreateEFPEnrollment();
@@ -28,6 +28,7 @@ public class EnrollmentTests
             Assert.Equal("ACME001", senderShown);
             Assert.True(response.FilingId > 0);
             Assert.Equal(response.FilingId.ToString(), receiptFilingId);
+            Assert.Equal("ACME001", senderOnReceipt);
         }
     }
 
@@ -51,7 +52,7 @@ public class EnrollmentTests
         string agencyOnReceipt = null;
         using (new DialogDriver()
             .On<DetailsForm>(SignEnrollment)
-            .On<EnrollmentForm>(receipt => { agencyOnReceipt = receipt.AgencyValue.Text; receipt.pnlButton1.PerformClick(); }))
+            .On<EnrollmentForm>(receipt => { agencyOnReceipt = DialogDriver.Beside(receipt, "Agency:"); receipt.pnlButton1.PerformClick(); }))
         {
             IEFPEnrollmentFacade facade = EFPGatewayObjectBroker.GetInstance().EFPEnrollmentFacade();
             EFPEnrollmentRequestHeader header = new EFPEnrollmentRequestHeader { ServiceCredentials = Samples.Service(), EnrollmentGroupId = "CompanyID", AgencyDescription = "Internal Revenue Service", SenderId = "ACME001" };

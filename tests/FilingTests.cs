@@ -13,16 +13,17 @@ public class FilingTests
     [Fact]
     public void SubmitFilingAnswersTheResponseShownOnTheFilingReceipt()
     {
-        string receiptFilingId = null;
+        string receiptFilingId = null, formName = null;
         using (new DialogDriver()
             .On<FilingSummaryLayout>(SignFiling)
-            .On<FilingReceiptForm>(receipt => { receiptFilingId = receipt.FilingIdBox.Text; receipt.pnlButton1.PerformClick(); }))
+            .On<FilingReceiptForm>(receipt => { receiptFilingId = DialogDriver.Beside(receipt, "Filing ID:"); formName = DialogDriver.Beside(receipt, "Form Name:"); receipt.pnlButton1.PerformClick(); }))
         {
             IEFPTransactionResponse response = new EFPTransactionProcessor().SubmitFiling(Samples.Service(), Samples.Filing());
 
             Assert.True(response.FilingId > 0);
             Assert.Equal(DateTime.Today, response.SubmissionDate.Date);
             Assert.Equal(response.FilingId.ToString(), receiptFilingId);
+            Assert.StartsWith("Form 941", formName);
         }
     }
 
@@ -60,15 +61,26 @@ public class FilingTests
     [Fact]
     public void SubmitPaymentAndFilingAnswersTheResponseShownOnItsReceipt()
     {
-        string receiptFilingId = null;
+        string receiptFilingId = null, amount = null, routing = null, legalName = null;
         using (new DialogDriver()
-            .On<FilingSummaryLayout>(SignFiling)
-            .On<FilingSummaryForm2>(receipt => { receiptFilingId = receipt.filingIdBox.Text; receipt.pnlButton1.PerformClick(); }))
+            .On<FilingSummaryLayout>(form =>
+            {
+                amount = DialogDriver.Beside(form, "Amount:");
+                routing = DialogDriver.Beside(form, "Routing Number:");
+                legalName = DialogDriver.Beside(form, "Company:");
+                SignFiling(form);
+            })
+            .On<FilingSummaryForm2>(receipt => { receiptFilingId = DialogDriver.Beside(receipt, "Filing ID:"); receipt.pnlButton1.PerformClick(); }))
         {
-            IEFPTransactionResponse response = new EFPTransactionProcessor().SubmitPaymentAndFiling(Samples.Service(), Samples.Payment(), Samples.Filing(true));
+            IEFPFiling filing = Samples.Filing(true);
+            filing.PaymentInformation.PaymentAmountTotal = 2481.55;
+            IEFPTransactionResponse response = new EFPTransactionProcessor().SubmitPaymentAndFiling(Samples.Service(), Samples.Payment(), filing);
 
             Assert.True(response.FilingId > 0);
             Assert.Equal(response.FilingId.ToString(), receiptFilingId);
+            Assert.Contains("2,481.55", amount);
+            Assert.Equal("011000015", routing);
+            Assert.Equal("Acme Tools LLC", legalName);
         }
     }
 

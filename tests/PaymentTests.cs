@@ -15,9 +15,9 @@ public class PaymentTests
     [Fact]
     public void SubmitPaymentAnswersTheResponseShownOnTheReceipt()
     {
-        string receiptFilingId = null;
+        string receiptFilingId = null, routing = null;
         using (new DialogDriver()
-            .On<PaymentDetailsForm>(SignPayment)
+            .On<PaymentDetailsForm>(form => { routing = DialogDriver.Beside(form, "Routing Number:"); SignPayment(form); })
             .On<FilingSummaryForm>(receipt => { receiptFilingId = receipt.FilingIdBox.Text; receipt.pnlButton1.PerformClick(); }))
         {
             IEFPTransactionResponse response = new EFPTransactionProcessor().SubmitPayment(Samples.Service(), Samples.Payment());
@@ -25,6 +25,7 @@ public class PaymentTests
             Assert.True(response.FilingId > 0);
             Assert.Equal(DateTime.Today, response.SubmissionDate.Date);
             Assert.Equal(response.FilingId.ToString(), receiptFilingId);
+            Assert.Equal("011000015", routing);
         }
     }
 
