@@ -18,26 +18,26 @@ class EfpTransactionClient {
             return false;
         }
         int connection = 0;
-        int k = Intuit.Payroll.ServiceGateway.Util.WinInetWrapper.InternetDial(System.IntPtr.Zero, "", 8192, ref connection, 0);
-        if (k != 0) {
+        int result = Intuit.Payroll.ServiceGateway.Util.WinInetWrapper.InternetDial(System.IntPtr.Zero, "", 8192, ref connection, 0);
+        if (result != 0) {
             this.ShowReEnrollNotice();
             return false;
         }
         return true;
     }
     private void ShowReEnrollNotice() {
-        string h = Intuit.Payroll.ServiceGateway.Util.ResourceHelper.GetString(titleKey);
-        string p = Intuit.Payroll.ServiceGateway.Util.ResourceHelper.GetString(messageKey);
+        string title = Intuit.Payroll.ServiceGateway.Util.ResourceHelper.GetString(titleKey);
+        string message = Intuit.Payroll.ServiceGateway.Util.ResourceHelper.GetString(messageKey);
         if (this.workflow.SubmitMethod == RecordKind.Total) {
-            p = Intuit.Payroll.ServiceGateway.Util.ResourceHelper.GetString(maskedMessageKey);
+            message = Intuit.Payroll.ServiceGateway.Util.ResourceHelper.GetString(maskedMessageKey);
         }
-        new NoticeDialog(new NameValuePair(h, p)).ShowDialog();
+        new NoticeDialog(new NameValuePair(title, message)).ShowDialog();
     }
     private bool ShowVerificationScreen() {
         this.workflow.InitializeCredentials();
-        HandlerFactory2 h = HandlerFactory2.GetInstance();
-        IDialogResultProvider k = h.CreateHandler(this.workflow);
-        if (k != null && k.GetDialogResult() != System.Windows.Forms.DialogResult.OK) {
+        HandlerFactory2 factory = HandlerFactory2.GetInstance();
+        IDialogResultProvider dialog = factory.CreateHandler(this.workflow);
+        if (dialog != null && dialog.GetDialogResult() != System.Windows.Forms.DialogResult.OK) {
             Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("EV Screen Cancelled By USER", "EV Screen Cancelled By USER");
             return false;
         }
@@ -45,9 +45,9 @@ class EfpTransactionClient {
     }
     private bool PrepareAgencyCredentials(bool signNow) {
         if (signNow) {
-            var h = new Intuit.Payroll.ServiceGateway.Api.EFPAgencyCredentials();
-            h.DateSigned = System.DateTime.Now;
-            this.workflow.AgencyCredentials = h;
+            var agencyCredentials = new Intuit.Payroll.ServiceGateway.Api.EFPAgencyCredentials();
+            agencyCredentials.DateSigned = System.DateTime.Now;
+            this.workflow.AgencyCredentials = agencyCredentials;
         }
         return signNow;
     }
@@ -59,40 +59,40 @@ class EfpTransactionClient {
             return null;
         this.workflow.Payment = payment;
         this.workflow.ServiceCredentials = credentials;
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = null;
         if (this.ShowVerificationScreen()) {
             try {
-                h = this.ProcessPayment();
+                response = this.ProcessPayment();
             }
-            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException k) {
-                new NoticeDialog(this.workflow.MapException(k)).ShowDialog();
+            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+                new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
             }
         }
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single transaction cannot be processed.", "Single transaction cannot be processed.");
-        return h;
+        return response;
     }
     private Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse ProcessPayment() {
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
-        ProgressForm k = null;
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = null;
+        ProgressForm progress = null;
         try {
-            k = new ProgressForm();
-            k.Show();
-            h = this.workflow.SubmitPayment();
+            progress = new ProgressForm();
+            progress.Show();
+            response = this.workflow.SubmitPayment();
             if (this.workflow.HasReportableError()) {
-                MessageDialog p = new MessageDialog(this.workflow);
-                p.ShowDialog();
+                MessageDialog messageDialog = new MessageDialog(this.workflow);
+                messageDialog.ShowDialog();
             }
-            HandlerFactory h2 = HandlerFactory.GetInstance();
-            BaseForm k2 = h2.CreateHandler(this.workflow);
-            k2.ShowDialog();
+            HandlerFactory factory = HandlerFactory.GetInstance();
+            BaseForm receipt = factory.CreateHandler(this.workflow);
+            receipt.ShowDialog();
         }
-        catch (Intuit.Payroll.ServiceGateway.Api.GatewayException k3) {
-            Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine(k3.Message, "Start: PayrollGateway.UI.UiClient5c3358 - ProcessPayment()");
-            if (k != null)
-                k.Close();
+        catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+            Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine(e.Message, "Start: PayrollGateway.UI.UiClient5c3358 - ProcessPayment()");
+            if (progress != null)
+                progress.Close();
             throw;
         }
-        return h;
+        return response;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList SubmitPaymentBatch(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPPayment payment, long lastToken) {
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single transaction cannot be processed.", "Single transaction cannot be processed.");
@@ -103,28 +103,28 @@ class EfpTransactionClient {
         this.workflow.Payment = payment;
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList k = new Intuit.Payroll.ServiceGateway.Api.EFPTransactionResponseList();
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList responses = new Intuit.Payroll.ServiceGateway.Api.EFPTransactionResponseList();
         if (this.ShowVerificationScreen()) {
             if (lastToken > 0L) {
                 try {
-                    k = this.ProcessSynchronization();
+                    responses = this.ProcessSynchronization();
                 }
-                catch (Intuit.Payroll.ServiceGateway.Api.GatewayException h2) {
-                    new NoticeDialog(this.workflow.MapException(h2)).ShowDialog();
+                catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+                    new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
                     return new Intuit.Payroll.ServiceGateway.Api.EFPTransactionResponseList();
                 }
             }
             try {
-                Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = this.ProcessPayment();
-                k.Add(h);
+                Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = this.ProcessPayment();
+                responses.Add(response);
             }
-            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException h3) {
+            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
                 Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Multi Batch transaction cannot be processed.", "Multi Batch transaction cannot be processed.");
-                new NoticeDialog(this.workflow.MapException(h3)).ShowDialog();
+                new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
             }
         }
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single transaction cannot be processed", "Single transaction cannot be processed");
-        return k;
+        return responses;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionCredRespList SubmitPaymentWithCredentials(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPPayment payment, Intuit.Payroll.ServiceGateway.Api.IEFPAgencyCredentials agencyCredentials, bool isPending, long lastToken) {
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Create low value pay key transaction cannot be processed.", "Create low value pay key transaction cannot be processed.");
@@ -138,33 +138,33 @@ class EfpTransactionClient {
         this.workflow.IsPending = isPending;
         if (isPending)
             this.workflow.AgencyCredentials = agencyCredentials;
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionCredRespList k = null;
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionCredRespList result = null;
         if (this.ShowVerificationScreen()) {
-            k = new Intuit.Payroll.ServiceGateway.Api.EFPTransactionCredRespList();
-            k.StoreCredential = this.workflow.IsPending;
-            if (k.StoreCredential)
-                k.AgencyCredentials = this.workflow.AgencyCredentials;
+            result = new Intuit.Payroll.ServiceGateway.Api.EFPTransactionCredRespList();
+            result.StoreCredential = this.workflow.IsPending;
+            if (result.StoreCredential)
+                result.AgencyCredentials = this.workflow.AgencyCredentials;
             if (lastToken > 0L) {
                 try {
-                    k.TransactionResponseList = this.ProcessSynchronization();
+                    result.TransactionResponseList = this.ProcessSynchronization();
                 }
-                catch (Intuit.Payroll.ServiceGateway.Api.GatewayException h2) {
-                    new NoticeDialog(this.workflow.MapException(h2)).ShowDialog();
-                    return k;
+                catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+                    new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
+                    return result;
                 }
             }
             try {
-                Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
-                h = this.ProcessPayment();
-                k.TransactionResponseList.Add(h);
+                Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = null;
+                response = this.ProcessPayment();
+                result.TransactionResponseList.Add(response);
             }
-            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException h3) {
+            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
                 Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Multi Batch transaction cannot be processed.", "Multi Batch transaction cannot be processed.");
-                new NoticeDialog(this.workflow.MapException(h3)).ShowDialog();
+                new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
             }
         }
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Multi Batch transaction cannot be processed.", "Multi Batch transaction cannot be processed.");
-        return k;
+        return result;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList FetchTransactionList(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, long lastToken) {
         if (!this.EnsureConnection())
@@ -173,32 +173,32 @@ class EfpTransactionClient {
         this.workflow.Reset();
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList h = null;
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList responses = null;
         try {
-            h = this.ProcessSynchronization();
+            responses = this.ProcessSynchronization();
         }
-        catch (Intuit.Payroll.ServiceGateway.Api.GatewayException h2) {
-            new NoticeDialog(this.workflow.MapException(h2)).ShowDialog();
+        catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+            new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
         }
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Api cannot be called", "Api cannot be called");
-        return h;
+        return responses;
     }
     private Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList ProcessSynchronization() {
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList h = null;
-        ProgressForm k = null;
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList responses = null;
+        ProgressForm progress = null;
         try {
-            k = new ProgressForm();
-            k.Show();
-            h = this.workflow.SynchronizeTransactions();
+            progress = new ProgressForm();
+            progress.Show();
+            responses = this.workflow.SynchronizeTransactions();
         }
-        catch (Intuit.Payroll.ServiceGateway.Api.GatewayException k2) {
-            Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine(k2.Message, "Start: PayrollGateway.UI.UiClient5c3358 - ProcessPayment()");
-            if (k != null)
-                k.Close();
-            if (!(k2 is Intuit.Payroll.ServiceGateway.Api.ValidationException) || this.workflow.LastToken != 0L)
+        catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+            Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine(e.Message, "Start: PayrollGateway.UI.UiClient5c3358 - ProcessPayment()");
+            if (progress != null)
+                progress.Close();
+            if (!(e is Intuit.Payroll.ServiceGateway.Api.ValidationException) || this.workflow.LastToken != 0L)
                 throw;
         }
-        return h;
+        return responses;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse SubmitEnrollment(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPEnrollment enrollment) {
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Processing single pending enrollment is not allowed.", "Processing single pending enrollment is not allowed.");
@@ -208,36 +208,36 @@ class EfpTransactionClient {
             return null;
         this.workflow.Enrollment = enrollment;
         this.workflow.ServiceCredentials = credentials;
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = null;
         if (this.ShowVerificationScreen()) {
             try {
-                h = this.ProcessEnrollment();
+                response = this.ProcessEnrollment();
             }
-            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException k) {
-                new NoticeDialog(this.workflow.MapException(k)).ShowDialog();
+            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+                new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
             }
         }
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Processing single pending enrollment is not allowed.", "Processing single pending enrollment is not allowed.");
-        return h;
+        return response;
     }
     private Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse ProcessEnrollment() {
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
-        ProgressForm k = null;
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = null;
+        ProgressForm progress = null;
         try {
-            k = new ProgressForm();
-            k.Show();
-            h = this.workflow.SubmitEnrollment();
-            HandlerFactory h2 = HandlerFactory.GetInstance();
-            BaseForm k2 = h2.CreateHandler(this.workflow);
-            k2.ShowDialog();
+            progress = new ProgressForm();
+            progress.Show();
+            response = this.workflow.SubmitEnrollment();
+            HandlerFactory factory = HandlerFactory.GetInstance();
+            BaseForm receipt = factory.CreateHandler(this.workflow);
+            receipt.ShowDialog();
         }
-        catch (Intuit.Payroll.ServiceGateway.Api.GatewayException k3) {
-            Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine(k3.Message, "Start: PayrollGateway.UI.UiClient5c3358 - ProcessPayment()");
-            if (k != null)
-                k.Close();
+        catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+            Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine(e.Message, "Start: PayrollGateway.UI.UiClient5c3358 - ProcessPayment()");
+            if (progress != null)
+                progress.Close();
             throw;
         }
-        return h;
+        return response;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse SubmitFiling(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPFiling filing) {
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single filing transaction cannot be processed.", "Single filing transaction cannot be processed.");
@@ -247,40 +247,40 @@ class EfpTransactionClient {
             return null;
         this.workflow.Filing = filing;
         this.workflow.ServiceCredentials = credentials;
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = null;
         if (this.ShowVerificationScreen()) {
             try {
-                h = this.ProcessFiling();
+                response = this.ProcessFiling();
             }
-            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException k) {
-                new NoticeDialog(this.workflow.MapException(k)).ShowDialog();
+            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+                new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
             }
         }
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single filing transaction cannot be processed.", "Single filing transaction cannot be processed.");
-        return h;
+        return response;
     }
     private Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse ProcessFiling() {
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
-        ProgressForm k = null;
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = null;
+        ProgressForm progress = null;
         try {
-            k = new ProgressForm();
-            k.Show();
-            h = this.workflow.SubmitFiling();
+            progress = new ProgressForm();
+            progress.Show();
+            response = this.workflow.SubmitFiling();
             if (this.workflow.HasReportableError()) {
-                MessageDialog p = new MessageDialog(this.workflow);
-                p.ShowDialog();
+                MessageDialog messageDialog = new MessageDialog(this.workflow);
+                messageDialog.ShowDialog();
             }
-            HandlerFactory h2 = HandlerFactory.GetInstance();
-            BaseForm k2 = h2.CreateHandler(this.workflow);
-            k2.ShowDialog();
+            HandlerFactory factory = HandlerFactory.GetInstance();
+            BaseForm receipt = factory.CreateHandler(this.workflow);
+            receipt.ShowDialog();
         }
-        catch (Intuit.Payroll.ServiceGateway.Api.GatewayException k3) {
-            Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine(k3.Message, "Start: PayrollGateway.UI.UiClient5c3358 - ProcessPayment()");
-            if (k != null)
-                k.Close();
+        catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+            Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine(e.Message, "Start: PayrollGateway.UI.UiClient5c3358 - ProcessPayment()");
+            if (progress != null)
+                progress.Close();
             throw;
         }
-        return h;
+        return response;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList SubmitFilingBatch(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPFiling filing, long lastToken) {
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single filing transaction cannot be processed.", "Single filing transaction cannot be processed.");
@@ -291,27 +291,27 @@ class EfpTransactionClient {
         this.workflow.Filing = filing;
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList k = new Intuit.Payroll.ServiceGateway.Api.EFPTransactionResponseList();
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList responses = new Intuit.Payroll.ServiceGateway.Api.EFPTransactionResponseList();
         if (this.ShowVerificationScreen()) {
             if (lastToken > 0L) {
                 try {
-                    k = this.ProcessSynchronization();
+                    responses = this.ProcessSynchronization();
                 }
-                catch (Intuit.Payroll.ServiceGateway.Api.GatewayException h2) {
-                    new NoticeDialog(this.workflow.MapException(h2)).ShowDialog();
+                catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+                    new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
                     return new Intuit.Payroll.ServiceGateway.Api.EFPTransactionResponseList();
                 }
             }
             try {
-                Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = this.ProcessFiling();
-                k.Add(h);
+                Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = this.ProcessFiling();
+                responses.Add(response);
             }
-            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException h3) {
-                new NoticeDialog(this.workflow.MapException(h3)).ShowDialog();
+            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+                new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
             }
         }
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single filing transaction cannot be processed", "Single filing transaction cannot be processed");
-        return k;
+        return responses;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionCredRespList SubmitFilingWithCredentials(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPFiling filing, Intuit.Payroll.ServiceGateway.Api.IEFPAgencyCredentials agencyCredentials, bool isPending, long lastToken) {
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Create low value pay key transaction cannot be processed.", "Create low value pay key transaction cannot be processed.");
@@ -325,32 +325,32 @@ class EfpTransactionClient {
         this.workflow.IsPending = isPending;
         if (isPending)
             this.workflow.AgencyCredentials = agencyCredentials;
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionCredRespList k = null;
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionCredRespList result = null;
         if (this.ShowVerificationScreen()) {
-            k = new Intuit.Payroll.ServiceGateway.Api.EFPTransactionCredRespList();
-            k.StoreCredential = this.workflow.IsPending;
-            if (k.StoreCredential)
-                k.AgencyCredentials = this.workflow.AgencyCredentials;
+            result = new Intuit.Payroll.ServiceGateway.Api.EFPTransactionCredRespList();
+            result.StoreCredential = this.workflow.IsPending;
+            if (result.StoreCredential)
+                result.AgencyCredentials = this.workflow.AgencyCredentials;
             if (lastToken > 0L) {
                 try {
-                    k.TransactionResponseList = this.ProcessSynchronization();
+                    result.TransactionResponseList = this.ProcessSynchronization();
                 }
-                catch (Intuit.Payroll.ServiceGateway.Api.GatewayException h2) {
-                    new NoticeDialog(this.workflow.MapException(h2)).ShowDialog();
-                    return k;
+                catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+                    new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
+                    return result;
                 }
             }
             try {
-                Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
-                h = this.ProcessFiling();
-                k.TransactionResponseList.Add(h);
+                Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = null;
+                response = this.ProcessFiling();
+                result.TransactionResponseList.Add(response);
             }
-            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException h3) {
-                new NoticeDialog(this.workflow.MapException(h3)).ShowDialog();
+            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+                new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
             }
         }
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single transaction cannot be processed", "Single transaction cannot be processed");
-        return k;
+        return result;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList SubmitPaymentAndFilingBatch(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPPaymentAndFiling paymentAndFiling, long lastToken) {
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Multi batch transaction with filing transaction cannot be processed.", "Multi batch transaction with filing transaction cannot be processed.");
@@ -362,27 +362,27 @@ class EfpTransactionClient {
         this.workflow.Filing = paymentAndFiling.Filing;
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList k = new Intuit.Payroll.ServiceGateway.Api.EFPTransactionResponseList();
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList responses = new Intuit.Payroll.ServiceGateway.Api.EFPTransactionResponseList();
         if (this.ShowVerificationScreen()) {
             if (lastToken > 0L) {
                 try {
-                    k = this.ProcessSynchronization();
+                    responses = this.ProcessSynchronization();
                 }
-                catch (Intuit.Payroll.ServiceGateway.Api.GatewayException h2) {
-                    new NoticeDialog(this.workflow.MapException(h2)).ShowDialog();
+                catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+                    new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
                     return new Intuit.Payroll.ServiceGateway.Api.EFPTransactionResponseList();
                 }
             }
             try {
-                Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = this.ProcessPaymentAndFiling();
-                k.Add(h);
+                Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = this.ProcessPaymentAndFiling();
+                responses.Add(response);
             }
-            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException h3) {
-                new NoticeDialog(this.workflow.MapException(h3)).ShowDialog();
+            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+                new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
             }
         }
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single transaction cannot be processed", "Single transaction cannot be processed");
-        return k;
+        return responses;
     }
     public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse SubmitPaymentAndFiling(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPPaymentAndFiling paymentAndFiling) {
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single payment and filing transaction cannot be processed.", "Single payment and filing transaction cannot be processed.");
@@ -393,61 +393,61 @@ class EfpTransactionClient {
         this.workflow.Payment = paymentAndFiling.Payment;
         this.workflow.Filing = paymentAndFiling.Filing;
         this.workflow.ServiceCredentials = credentials;
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = null;
         if (this.ShowVerificationScreen()) {
             try {
-                h = this.ProcessPaymentAndFiling();
+                response = this.ProcessPaymentAndFiling();
             }
-            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException k) {
-                new NoticeDialog(this.workflow.MapException(k)).ShowDialog();
+            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+                new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
             }
         }
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Single payment and filing transaction cannot be processed.", "Single payment and filing transaction cannot be processed.");
-        return h;
+        return response;
     }
     private Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse ProcessPaymentAndFiling() {
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
-        ProgressForm k = null;
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = null;
+        ProgressForm progress = null;
         try {
-            k = new ProgressForm();
-            k.Show();
-            h = this.workflow.SubmitPaymentAndFiling();
-            HandlerFactory h2 = HandlerFactory.GetInstance();
-            BaseForm k2 = h2.CreateHandler(this.workflow);
-            k2.ShowDialog();
+            progress = new ProgressForm();
+            progress.Show();
+            response = this.workflow.SubmitPaymentAndFiling();
+            HandlerFactory factory = HandlerFactory.GetInstance();
+            BaseForm receipt = factory.CreateHandler(this.workflow);
+            receipt.ShowDialog();
         }
-        catch (Intuit.Payroll.ServiceGateway.Api.GatewayException k3) {
-            Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine(k3.Message, "Start: PayrollGateway.UI.UiClient5c3358 - ProcessPayment()");
-            if (k != null)
-                k.Close();
+        catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+            Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine(e.Message, "Start: PayrollGateway.UI.UiClient5c3358 - ProcessPayment()");
+            if (progress != null)
+                progress.Close();
             throw;
         }
-        return h;
+        return response;
     }
     private Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse ProcessW2Warehousing() {
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = null;
-        ProgressForm k = null;
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = null;
+        ProgressForm progress = null;
         try {
             if (((int)this.workflow.ConfiguredWorkflow & 2) == 2) {
-                k = new ProgressForm();
-                k.Show();
+                progress = new ProgressForm();
+                progress.Show();
             }
-            h = this.workflow.SubmitW2Warehousing();
+            response = this.workflow.SubmitW2Warehousing();
             if (this.workflow.HasReportableError()) {
-                MessageDialog k2 = new MessageDialog(this.workflow);
-                k2.ShowDialog();
+                MessageDialog messageDialog = new MessageDialog(this.workflow);
+                messageDialog.ShowDialog();
             }
         }
-        catch (Intuit.Payroll.ServiceGateway.Api.GatewayException k3) {
-            Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine(k3.Message, "Pay transaction process exception");
-            Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine(k3.StackTrace, "Pay transaction process failed");
-            if (k != null)
-                k.Close();
+        catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+            Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine(e.Message, "Pay transaction process exception");
+            Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine(e.StackTrace, "Pay transaction process failed");
+            if (progress != null)
+                progress.Close();
             throw;
         }
-        return h;
+        return response;
     }
-    public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList SubmitFilingBatchConditional(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPFiling filing, long lastToken, bool signNow) {
+    public Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList SubmitW2ForWarehousing(Intuit.Payroll.ServiceGateway.Api.IEFPServiceCredentials credentials, Intuit.Payroll.ServiceGateway.Api.IEFPFiling filing, long lastToken, bool signNow) {
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Multi filing transaction cannot be processed.", "Multi filing transaction cannot be processed.");
         this.workflow.Reset();
         this.workflow.SubmitMethod = RecordKind.Total;
@@ -456,22 +456,22 @@ class EfpTransactionClient {
         if (signNow)
             this.workflow.ConfiguredWorkflow = (Intuit.Payroll.ServiceGateway.Api.WorkflowConfigFlags)14;
         else
-            this.workflow.ConfiguredWorkflow = unchecked((Intuit.Payroll.ServiceGateway.Api.WorkflowConfigFlags)(-1));
+            this.workflow.ConfiguredWorkflow = Intuit.Payroll.ServiceGateway.Api.WorkflowConfigFlags.All;
         this.workflow.Filing = filing;
         this.workflow.ServiceCredentials = credentials;
         this.workflow.LastToken = lastToken;
-        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList k = new Intuit.Payroll.ServiceGateway.Api.EFPTransactionResponseList();
+        Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponseList responses = new Intuit.Payroll.ServiceGateway.Api.EFPTransactionResponseList();
         if (this.PrepareAgencyCredentials(signNow) || this.ShowVerificationScreen()) {
             try {
-                Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse h = this.ProcessW2Warehousing();
-                k.Add(h);
+                Intuit.Payroll.ServiceGateway.Api.IEFPTransactionResponse response = this.ProcessW2Warehousing();
+                responses.Add(response);
             }
-            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException h2) {
-                new NoticeDialog(this.workflow.MapException(h2)).ShowDialog();
+            catch (Intuit.Payroll.ServiceGateway.Api.GatewayException e) {
+                new NoticeDialog(this.workflow.MapException(e)).ShowDialog();
             }
         }
         Intuit.Payroll.ServiceGateway.Util.Instrumentation.WriteLine("Multi filing transaction cannot be processed.", "Multi filing transaction cannot be processed.");
-        return k;
+        return responses;
     }
     static EfpTransactionClient() {
         titleKey = "Please re-enroll EV for your business.";

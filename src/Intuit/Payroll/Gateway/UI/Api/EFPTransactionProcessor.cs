@@ -257,7 +257,7 @@ namespace Intuit.Payroll.Gateway.UI.Api
 
             try
             {
-                result = m_controller.SubmitFilingBatchConditional(serviceCredentials, filing, lastToken, silentMode);
+                result = m_controller.SubmitW2ForWarehousing(serviceCredentials, filing, lastToken, silentMode);
             }
             catch (Exception e)
             {
