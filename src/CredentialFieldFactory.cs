@@ -9,45 +9,45 @@ internal class CredentialFieldFactory
 {
 	private const int CONTROL_BUFFER = 40;
 
-	public static Control CreateFieldControl(ICredentialFormInputField  inStandFiMintumIDynAInput)
+	public static Control CreateFieldControl(ICredentialFormInputField  inputField)
 	{
-		string iType;
-		string stEmInputFieldTypeNameDisplay;
+		string fieldType;
+		string message;
 
-		iType = inStandFiMintumIDynAInput.FieldType;
+		fieldType = inputField.FieldType;
 
-		if (iType == "TextBox")
+		if (fieldType == "TextBox")
 		{
-			return CreateInputControlPassword(inStandFiMintumIDynAInput);
+			return CreateInputControlTextBox(inputField);
 		}
-		if (iType == "ComboBox")
+		if (fieldType == "ComboBox")
 		{
-			return CreateInputControlTextBox(inStandFiMintumIDynAInput);
+			return CreateInputControlComboBox(inputField);
 		}
 
-		stEmInputFieldTypeNameDisplay = String.Format("Unknown input control type: {0}", inStandFiMintumIDynAInput.FieldType);
-		throw new ApplicationException(stEmInputFieldTypeNameDisplay);
+		message = String.Format("Unknown input control type: {0}", inputField.FieldType);
+		throw new ApplicationException(message);
 	}
 
-	private static TextBoxBase CreateInputControlPassword(ICredentialFormInputField inputField)
+	private static TextBoxBase CreateInputControlTextBox(ICredentialFormInputField inputField)
 	{
 		TextBoxBase inputControl;
-		System.Text.StringBuilder inputControlSignature;
-		int inputControlSignatureIndex;
-		System.Text.StringBuilder inputControlWidthChardAtor;
-		int inputControlWidthChardAtorIndex;
+		System.Text.StringBuilder mask;
+		int maskIndex;
+		System.Text.StringBuilder widthText;
+		int widthTextIndex;
 
 		if(inputField.IsObscure)
 		{
-			inputControlSignature = new System.Text.StringBuilder(CONTROL_BUFFER);
+			mask = new System.Text.StringBuilder(CONTROL_BUFFER);
 
-			for(inputControlSignatureIndex = 0; inputControlSignatureIndex < CONTROL_BUFFER; inputControlSignatureIndex++)
+			for(maskIndex = 0; maskIndex < CONTROL_BUFFER; maskIndex++)
 			{
-				inputControlSignature.Append('C');
+				mask.Append('C');
 			}
 
 			inputControl = new MaskedTextBox();
-			((MaskedTextBox)inputControl).Mask = inputControlSignature.ToString();
+			((MaskedTextBox)inputControl).Mask = mask.ToString();
 			((MaskedTextBox)inputControl).PromptChar = ' ';
 		}
 		else
@@ -68,18 +68,18 @@ internal class CredentialFieldFactory
 		if(inputField.Length < CONTROL_BUFFER)
 		{
 			Graphics g;
-			SizeF inputControlWidthCharAtorSize;
+			SizeF widthTextSize;
 
-			inputControlWidthChardAtor = new System.Text.StringBuilder(inputField.Length);
+			widthText = new System.Text.StringBuilder(inputField.Length);
 
-			for(inputControlWidthChardAtorIndex = 0; inputControlWidthChardAtorIndex < inputField.Length; inputControlWidthChardAtorIndex++)
+			for(widthTextIndex = 0; widthTextIndex < inputField.Length; widthTextIndex++)
 			{
-				inputControlWidthChardAtor.Append('W');
+				widthText.Append('W');
 			}
 
 			g = inputControl.CreateGraphics();
-			inputControlWidthCharAtorSize = g.MeasureString(inputControlWidthChardAtor.ToString(), inputControl.Font);
-			inputControl.Width = inputControlWidthCharAtorSize.ToSize().Width;
+			widthTextSize = g.MeasureString(widthText.ToString(), inputControl.Font);
+			inputControl.Width = widthTextSize.ToSize().Width;
 			g.Dispose();
 		}
 
@@ -88,7 +88,7 @@ internal class CredentialFieldFactory
 		return inputControl;
 	}
 
-	private static ComboBox CreateInputControlTextBox(ICredentialFormInputField inputField)
+	private static ComboBox CreateInputControlComboBox(ICredentialFormInputField inputField)
 	{
 		ComboBox inputControl;
 		System.Drawing.Graphics g;

@@ -7,84 +7,84 @@ internal class CredentialRuleFactory
 {
 	#region Static Methods
 
-	public static IValidator CreateValidationRule(ICredentialFormInputField credField, EfpTransactionWorkflow credCatalog)
+	public static IValidator CreateValidationRule(ICredentialFormInputField credField, EfpTransactionWorkflow workflow)
 	{
-		List<IValidator> v = new List<IValidator>();
-		IValidator o = null;
-		GetValidatorList(credField, v);
+		List<IValidator> validators = new List<IValidator>();
+		IValidator rule = null;
+		GetValidatorList(credField, validators);
 
 		if (credField.FieldID == FieldName.SLBRP)
 		{
-			o = new RegexValidator((System.Collections.Generic.IList<IValidator>)v);
-			o.SetEnabled(credField.IsRequired);
+			rule = new RegexValidator(validators);
+			rule.SetEnabled(credField.IsRequired);
 		}
 
 		if (credField.FieldID == FieldName.CompanyID)
 		{
-			o = new DateFormatValidator((System.Collections.Generic.IList<IValidator>)v);
-			o.SetEnabled(credField.IsRequired);
+			rule = new DateFormatValidator(validators);
+			rule.SetEnabled(credField.IsRequired);
 		}
 
 		if (credField.FieldID == FieldName.Password)
 		{
-			o = new CompositeFormatValidator((System.Collections.Generic.IList<IValidator>)v);
-			o.SetEnabled(credField.IsRequired);
+			rule = new CompositeFormatValidator(validators);
+			rule.SetEnabled(credField.IsRequired);
 		}
 
 		if (credField.FieldID == FieldName.DepositAccount || credField.FieldID == FieldName.MICRNumber)
 		{
-			o = new PairConsistencyValidator((System.Collections.Generic.IList<IValidator>)v);
-			o.SetEnabled(credField.IsRequired);
+			rule = new PairConsistencyValidator(validators);
+			rule.SetEnabled(credField.IsRequired);
 		}
 
 		if (credField.FieldID == FieldName.TaxpayerID || credField.FieldID == FieldName.CTBRP)
 		{
-			o = new EqualPairValidator((System.Collections.Generic.IList<IValidator>)v);
-			o.SetEnabled(credField.IsRequired);
+			rule = new EqualPairValidator(validators);
+			rule.SetEnabled(credField.IsRequired);
 		}
 
 		if (credField.FieldID == FieldName.RoutingNumber)
 		{
-			o = new PatternSearchValidator((System.Collections.Generic.IList<IValidator>)v);
-			o.SetEnabled(credField.IsRequired);
+			rule = new PatternSearchValidator(validators);
+			rule.SetEnabled(credField.IsRequired);
 		}
 
 		if (credField.FieldID == FieldName.OOSProductKey)
 		{
-			o = new PatternValidator((System.Collections.Generic.IList<IValidator>)v);
-			o.SetEnabled(credField.IsRequired);
+			rule = new PatternValidator(validators);
+			rule.SetEnabled(credField.IsRequired);
 		}
 
 		if (credField.FieldID == FieldName.Url)
 		{
-			String mE = ResourceHelper.GetString(GetValidatorListResID.UrlDropOffText);
-			string aA = ResourceHelper.GetString(GetValidatorListResID.UrlDropOffHelpText);
-			o = new MessagePatternValidator(mE, aA);
-			o.SetEnabled(credField.IsRequired);
+			String pattern = ResourceHelper.GetString(GetValidatorListResID.UrlDropOffText);
+			string message = ResourceHelper.GetString(GetValidatorListResID.UrlDropOffHelpText);
+			rule = new MessagePatternValidator(pattern, message);
+			rule.SetEnabled(credField.IsRequired);
 		}
 
 		if (credField.FieldID == FieldName.EnrollmentGroupID)
 		{
-			if (credCatalog != null && credCatalog.EnrollmentGroup.EnrollmentGroupID == FieldName.CompanyID)
+			if (workflow != null && workflow.EnrollmentGroup.EnrollmentGroupID == FieldName.CompanyID)
 			{
-				String cM = ResourceHelper.GetString(GetValidatorListResID.CompDropOff);
-				String mo = ResourceHelper.GetString(GetValidatorListResID.CompDropHelp);
-				o = new MessagePatternValidator(cM, mo);
-				o.SetEnabled(credField.IsRequired);
+				String pattern = ResourceHelper.GetString(GetValidatorListResID.CompDropOff);
+				String message = ResourceHelper.GetString(GetValidatorListResID.CompDropHelp);
+				rule = new MessagePatternValidator(pattern, message);
+				rule.SetEnabled(credField.IsRequired);
 			}
 		}
 
-		if (o != null)
+		if (rule != null)
 		{
-			return o;
+			return rule;
 		}
 
-		if (v.Count < 1)
+		if (validators.Count < 1)
 		{
 			return new ReportWriter();
 		}
 
-		return new PassThroughValidator(v);
+		return new PassThroughValidator(validators);
 	}
 
 	#endregion
@@ -98,17 +98,17 @@ internal class CredentialRuleFactory
 
 		if (credField.IsNumericOnly)
 		{
-			bool allowZero;
+			bool rejectZero;
 			if (IsZeroAllowed(credField))
 			{
-				allowZero = false;
+				rejectZero = false;
 			}
 			else
 			{
-				allowZero = true;
+				rejectZero = true;
 			}
 
-			validator = new IntegerValidator(allowZero);
+			validator = new IntegerValidator(rejectZero);
 			validator.SetEnabled(credField.IsRequired);
 			validators.Add(validator);
 		}

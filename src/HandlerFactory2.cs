@@ -26,39 +26,39 @@ internal class HandlerFactory2
 	#endregion Static methods
 
 	#region CreateHandler Method
-	internal IDialogResultProvider CreateHandler(EfpTransactionWorkflow aAction)
+	internal IDialogResultProvider CreateHandler(EfpTransactionWorkflow workflow)
 	{
-		IProcessStep blah = null;
+		IProcessStep step = null;
 
-		ScreenInitializer temp = new ScreenInitializer();
+		ScreenInitializer initializer = new ScreenInitializer();
 
-		if (aAction.SubmitMethod == RecordKind.Header)
+		if (workflow.SubmitMethod == RecordKind.Header)
 		{
-			blah = new PaymentPagePresenter(aAction);
+			step = new PaymentPagePresenter(workflow);
 		}
-		else if (aAction.SubmitMethod == RecordKind.Footer)
+		else if (workflow.SubmitMethod == RecordKind.Footer)
 		{
-			blah = new SimplePaymentPage(aAction);
+			step = new SimplePaymentPage(workflow);
 		}
-		else if (aAction.SubmitMethod == RecordKind.End || aAction.SubmitMethod == RecordKind.Detail)
+		else if (workflow.SubmitMethod == RecordKind.End || workflow.SubmitMethod == RecordKind.Detail)
 		{
-			blah = new FilingSummaryBase(aAction);
+			step = new FilingSummaryBase(workflow);
 		}
-		else if (aAction.SubmitMethod == RecordKind.Separator)
+		else if (workflow.SubmitMethod == RecordKind.Separator)
 		{
-			blah = new FilingSummaryPrintView(aAction);
+			step = new FilingSummaryPrintView(workflow);
 		}
-		else if (aAction.SubmitMethod == RecordKind.Begin)
+		else if (workflow.SubmitMethod == RecordKind.Begin)
 		{
-			blah = new SummaryPresenter(aAction);
+			step = new SummaryPresenter(workflow);
 		}
-		else if (aAction.SubmitMethod == RecordKind.Total)
+		else if (workflow.SubmitMethod == RecordKind.Total)
 		{
-			blah = new HelpLinkPanel(aAction);
+			step = new HelpLinkPanel(workflow);
 		}
 
-		temp.Run(blah);
-		return blah.GetLayout();
+		initializer.Run(step);
+		return step.GetLayout();
 	}
 
 	#endregion CreateHandler Method
