@@ -5,44 +5,44 @@ using System.Windows.Forms;
 
 internal class FilingSummaryBase : LoginPanel
 {
-    private FilingSummaryLayout thisUserControl;
+    private FilingSummaryLayout summaryForm;
 
     internal FilingSummaryBase(EfpTransactionWorkflow wiz)
         : base(wiz)
     {
-        thisUserControl = new FilingSummaryLayout(wiz);
-        form = thisUserControl;
+        summaryForm = new FilingSummaryLayout(wiz);
+        form = summaryForm;
     }
 
     public override void Prepare()
     {
-        var view = thisUserControl;
-        var payment = credentials.Filing;
+        var view = summaryForm;
+        var filing = workflow.Filing;
 
-        view.AgencyValue.Text = payment.AgencyDescription;
-        view.NameValue.Text = credentials.LoadFormTemplate().Name;
+        view.AgencyValue.Text = filing.AgencyDescription;
+        view.NameValue.Text = workflow.LoadFormTemplate().Name;
         view.DateValue.Text = DateTime.Now.ToShortDateString();
 
-        view.LegalNameValue.Text = credentials.Filing.LegalName;
-        view.PeriodValue.Text = payment.FilingPeriodStart.ToShortDateString() + " - " +
-                                payment.FilingPeriodEnd.ToShortDateString();
+        view.LegalNameValue.Text = workflow.Filing.LegalName;
+        view.PeriodValue.Text = filing.FilingPeriodStart.ToShortDateString() + " - " +
+                                filing.FilingPeriodEnd.ToShortDateString();
 
-        if (credentials.Filing.BankAccount == null)
+        if (workflow.Filing.BankAccount == null)
         {
-            thisUserControl.AmountCaption.Visible = false;
-            thisUserControl.AccountTypeCaption.Visible = false;
-            thisUserControl.AccountNumberCaption.Visible = false;
-            thisUserControl.RoutingCaption.Visible = false;
+            summaryForm.AmountCaption.Visible = false;
+            summaryForm.AccountTypeCaption.Visible = false;
+            summaryForm.AccountNumberCaption.Visible = false;
+            summaryForm.RoutingCaption.Visible = false;
             return;
         }
 
-        var str = new String('#', 17);
+        var mask = new String('#', 17);
         string accountNumber;
         string formattedAccountNumber;
 
-        view.AmountValue.Text = credentials.Filing.PaymentInformation.PaymentAmountTotal.ToString("C");
+        view.AmountValue.Text = workflow.Filing.PaymentInformation.PaymentAmountTotal.ToString("C");
 
-        var bankAccount = credentials.Filing.BankAccount;
+        var bankAccount = workflow.Filing.BankAccount;
         view.AccountTypeValue.Text = bankAccount.IsChecking ? "Checking" : "Savings";
 
         accountNumber = bankAccount.AccountNumber;
@@ -54,12 +54,12 @@ internal class FilingSummaryBase : LoginPanel
         }
         else
         {
-            formattedAccountNumber = str.Substring(0, str.Length - accountNumber.Length - 1);
+            formattedAccountNumber = mask.Substring(0, mask.Length - accountNumber.Length - 1);
             formattedAccountNumber += accountNumber;
         }
 
         view.AccountNumberValue.Text = formattedAccountNumber;
-        view.RoutingValue.Text = credentials.Filing.BankAccount.RoutingTransitNumber;
+        view.RoutingValue.Text = workflow.Filing.BankAccount.RoutingTransitNumber;
     }
 }
 

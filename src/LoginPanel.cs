@@ -9,12 +9,12 @@ using ITools = Intuit.Payroll.ServiceGateway.Util;
 internal class LoginPanel : IProcessStep
 {
 	internal CredentialsForm form;
-	internal EfpTransactionWorkflow credentials;
+	internal EfpTransactionWorkflow workflow;
 	internal DialogRunner layout;
 
 	internal LoginPanel(EfpTransactionWorkflow workflow)
 	{
-		credentials = workflow;
+		this.workflow = workflow;
 		layout = new DialogRunner(workflow);
 	}
 
@@ -26,7 +26,7 @@ internal class LoginPanel : IProcessStep
 	public virtual void Initialize()
 	{
 		CredentialsForm view = form;
-		ICredentialData data = credentials.CredentialData;
+		ICredentialData data = workflow.CredentialData;
 		Control last = null;
 		view.SetFocusedField(view.FieldsGroup);
 		last = PlaceLoginText(view, data, last);
@@ -70,7 +70,7 @@ internal class LoginPanel : IProcessStep
 			return last;
 		}
 		view.HelpLinkLabel.Text = loginText;
-		if (RecordKind.Begin != credentials.SubmitMethod)
+		if (RecordKind.Begin != workflow.SubmitMethod)
 		{
 			AddHelpLink(view, view.HelpLinkLabel);
 		}
@@ -82,7 +82,7 @@ internal class LoginPanel : IProcessStep
 	public virtual void Process()
 	{
 		CredentialsForm view = form;
-		ICredentialData data = credentials.CredentialData;
+		ICredentialData data = workflow.CredentialData;
 		view.ButtonPanel.Top = view.GetFocusedField().Bottom + 10;
 		Control last = view.Divider;
 		string authorizeText = data.Footer.AuthorizeText;
@@ -130,7 +130,7 @@ internal class LoginPanel : IProcessStep
 		checkBox.Size = new Size(260, 16);
 		label.Top = ctrl.Bottom + 10;
 		checkBox.Top = ctrl.Bottom + 10;
-		((CheckBox)checkBox).Checked = credentials.IsPending;
+		((CheckBox)checkBox).Checked = workflow.IsPending;
 		if (((CheckBox)checkBox).Checked)
 		{
 			((CheckBox)checkBox).CheckState = CheckState.Checked;
@@ -144,7 +144,7 @@ internal class LoginPanel : IProcessStep
 
 	private void AddInputFields(ref Control ctrl)
 	{
-		ICredentialData data = credentials.CredentialData;
+		ICredentialData data = workflow.CredentialData;
 		CredentialsForm view = form;
 		int count = data.Login.InputFields.Count;
 		for (int index = 0; index < count; index++)

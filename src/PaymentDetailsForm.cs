@@ -210,13 +210,13 @@ internal class PaymentDetailsForm : CredentialsForm
 
 internal class PaymentPagePresenter : LoginPanel
 {
-	private PaymentDetailsForm credentialsC;
+	private PaymentDetailsForm paymentForm;
 
 	internal PaymentPagePresenter(EfpTransactionWorkflow payrollProcessingController)
 		: base(payrollProcessingController)
 	{
-		credentialsC = new PaymentDetailsForm(payrollProcessingController);
-		form = credentialsC;
+		paymentForm = new PaymentDetailsForm(payrollProcessingController);
+		form = paymentForm;
 	}
 
 	public override void Prepare()
@@ -226,56 +226,56 @@ internal class PaymentPagePresenter : LoginPanel
 		DateTime settlementDate;
 		double paymentValue;
 
-		PaymentDetailsForm c = credentialsC;
+		PaymentDetailsForm view = paymentForm;
 
-		IEFPPayment IEFPPayment = credentials.Payment;
+		IEFPPayment payment = workflow.Payment;
 
-		if (credentials.Payment == null)
+		if (workflow.Payment == null)
 		{
 			return;
 		}
 
-		if (IEFPPayment.AgencyDescription != null)
+		if (payment.AgencyDescription != null)
 		{
-			if (!IEFPPayment.AgencyDescription.Equals(String.Empty))
+			if (!payment.AgencyDescription.Equals(String.Empty))
 			{
-				c.AgencyValue.Text = IEFPPayment.AgencyDescription;
+				view.AgencyValue.Text = payment.AgencyDescription;
 			}
 		}
 
-		if (IEFPPayment.FilingPeriodDescription != null)
+		if (payment.FilingPeriodDescription != null)
 		{
-			if (!IEFPPayment.FilingPeriodDescription.Equals(String.Empty))
+			if (!payment.FilingPeriodDescription.Equals(String.Empty))
 			{
-				c.FilingPeriodValue.Text = IEFPPayment.FilingPeriodDescription;
+				view.FilingPeriodValue.Text = payment.FilingPeriodDescription;
 			}
 		}
 
-		settlementDate = IEFPPayment.SettlementDate;
+		settlementDate = payment.SettlementDate;
 		if (!settlementDate.ToShortDateString().Equals(String.Empty))
 		{
-			c.SettlementDateValue.Text = IEFPPayment.SettlementDate.ToShortDateString();
+			view.SettlementDateValue.Text = payment.SettlementDate.ToShortDateString();
 		}
 
-		if (IEFPPayment.ReasonCodeDescription != null && !IEFPPayment.ReasonCodeDescription.Equals(String.Empty))
+		if (payment.ReasonCodeDescription != null && !payment.ReasonCodeDescription.Equals(String.Empty))
 		{
-			c.ReasonValue.Text = IEFPPayment.ReasonCodeDescription;
+			view.ReasonValue.Text = payment.ReasonCodeDescription;
 		}
 		else
 		{
-			c.ReasonCaption.Hide();
-			c.ReasonValue.Hide();
+			view.ReasonCaption.Hide();
+			view.ReasonValue.Hide();
 		}
 
-		paymentValue = credentials.Payment.PaymentInformation.PaymentAmountTotal;
+		paymentValue = workflow.Payment.PaymentInformation.PaymentAmountTotal;
 		if (!paymentValue.ToString().Equals(String.Empty))
 		{
-			c.AmountValue.Text = credentials.Payment.PaymentInformation.PaymentAmountTotal.ToString("C");
+			view.AmountValue.Text = workflow.Payment.PaymentInformation.PaymentAmountTotal.ToString("C");
 		}
 
-		c.AccountValue.Text = credentials.Payment.BankAccount.IsChecking ? "Checking" : "Savings";
+		view.AccountValue.Text = workflow.Payment.BankAccount.IsChecking ? "Checking" : "Savings";
 
-		bankAccountNumber = credentials.Payment.BankAccount.AccountNumber;
+		bankAccountNumber = workflow.Payment.BankAccount.AccountNumber;
 		bankAccountNumberDisplay = "";
 		if (bankAccountNumber.Length >= 5)
 		{
@@ -288,9 +288,9 @@ internal class PaymentPagePresenter : LoginPanel
 			bankAccountNumberDisplay = bankAccountNumberDisplayMaskComplement.Substring(0, bankAccountNumberDisplayMaskComplement.Length - bankAccountNumber.Length - 1);
 			bankAccountNumberDisplay += bankAccountNumber;
 		}
-		c.MaskedAccountValue.Text = bankAccountNumberDisplay;
+		view.MaskedAccountValue.Text = bankAccountNumberDisplay;
 
-		c.RoutingValue.Text = credentials.Payment.BankAccount.RoutingTransitNumber;
+		view.RoutingValue.Text = workflow.Payment.BankAccount.RoutingTransitNumber;
 	}
 
 	protected override void AfterPlace(ref Control c)

@@ -16,10 +16,10 @@ internal class SummaryPresenter : LoginPanel
 		int NUM = 12;
 		
 		DetailsForm details = detailsForm;
-		details.ValueLabelTop.Text = credentials.Enrollment.SenderId;
+		details.ValueLabelTop.Text = workflow.Enrollment.SenderId;
 		details.RightValueLabelTop.Text = Module.a("", NUM);
 		details.RightValueLabelBottom.Text = System.DateTime.Now.ToShortDateString();
-		details.ValueLabelBottom.Text = credentials.Enrollment.AgencyDescription;
-		details.InfoBox.Text = credentials.Enrollment.UIString + Module.a("", NUM);
+		details.ValueLabelBottom.Text = workflow.Enrollment.AgencyDescription;
+		details.InfoBox.Text = workflow.Enrollment.UIString + Module.a("", NUM);
 	}
 }
