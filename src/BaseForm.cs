@@ -14,12 +14,12 @@ internal class BaseForm : Form
 
 	internal Label formTitle;
 	internal Button btnBegin;
-	internal Label nflDetailsLabel;
-	internal Panel pnlDetails;
-	internal Button pnlButton;
-	internal Button pnlButton1;
-	internal Panel pnl;
-	internal Panel pnlNeeded;
+	internal Label detailsLabel;
+	internal Panel detailsPanel;
+	internal Button printButton;
+	internal Button closeButton;
+	internal Panel beginPanel;
+	internal Panel titlePanel;
 
 	public BaseForm(EfpTransactionWorkflow context)
 	{
@@ -45,7 +45,7 @@ internal class BaseForm : Form
 
 	public void Initialize()
 	{
-		nflDetailsLabel.Text = mContext.TransactionResponse.Message;
+		detailsLabel.Text = mContext.TransactionResponse.Message;
 		LoadFilingData();
 	}
 
@@ -80,61 +80,61 @@ internal class BaseForm : Form
 	{
 		this.formTitle = new Label();
 		this.btnBegin = new Button();
-		this.nflDetailsLabel = new Label();
-		this.pnlDetails = new Panel();
-		this.pnlButton = new Button();
-		this.pnlButton1 = new Button();
-		this.pnl = new Panel();
-		this.pnlNeeded = new Panel();
+		this.detailsLabel = new Label();
+		this.detailsPanel = new Panel();
+		this.printButton = new Button();
+		this.closeButton = new Button();
+		this.beginPanel = new Panel();
+		this.titlePanel = new Panel();
 
-		this.nflDetailsLabel.Location = new Point(8, 8);
-		this.nflDetailsLabel.Size = new Size(598, 44);
-		this.nflDetailsLabel.Name = "nflDetailsLabel";
-		this.pnlDetails.BorderStyle = BorderStyle.Fixed3D;
-		this.pnlDetails.Controls.Add(this.nflDetailsLabel);
-		this.pnlDetails.Location = new Point(10, 240);
-		this.pnlDetails.Size = new Size(614, 60);
-		this.pnlDetails.Name = "pnlDetails";
+		this.detailsLabel.Location = new Point(8, 8);
+		this.detailsLabel.Size = new Size(598, 44);
+		this.detailsLabel.Name = "detailsLabel";
+		this.detailsPanel.BorderStyle = BorderStyle.Fixed3D;
+		this.detailsPanel.Controls.Add(this.detailsLabel);
+		this.detailsPanel.Location = new Point(10, 240);
+		this.detailsPanel.Size = new Size(614, 60);
+		this.detailsPanel.Name = "detailsPanel";
 
 		this.btnBegin.Location = new Point(0, 0);
 		this.btnBegin.Size = new Size(160, 23);
 		this.btnBegin.Name = "btnBegin";
 		this.btnBegin.Text = "Done";
 		this.btnBegin.Click += new EventHandler(OnCloseClick);
-		this.pnl.Controls.Add(this.btnBegin);
-		this.pnl.Location = new Point(10, 312);
-		this.pnl.Size = new Size(160, 23);
-		this.pnl.Name = "pnl";
+		this.beginPanel.Controls.Add(this.btnBegin);
+		this.beginPanel.Location = new Point(10, 312);
+		this.beginPanel.Size = new Size(160, 23);
+		this.beginPanel.Name = "beginPanel";
 
-		this.pnlButton.Location = new Point(464, 312);
-		this.pnlButton.Size = new Size(75, 23);
-		this.pnlButton.Name = "pnlButton";
-		this.pnlButton.Text = "Print";
-		this.pnlButton.Click += new EventHandler(OnPrintClick);
+		this.printButton.Location = new Point(464, 312);
+		this.printButton.Size = new Size(75, 23);
+		this.printButton.Name = "printButton";
+		this.printButton.Text = "Print";
+		this.printButton.Click += new EventHandler(OnPrintClick);
 
-		this.pnlButton1.DialogResult = DialogResult.OK;
-		this.pnlButton1.Location = new Point(549, 312);
-		this.pnlButton1.Size = new Size(75, 23);
-		this.pnlButton1.Name = "pnlButton1";
-		this.pnlButton1.Text = "Close";
+		this.closeButton.DialogResult = DialogResult.OK;
+		this.closeButton.Location = new Point(549, 312);
+		this.closeButton.Size = new Size(75, 23);
+		this.closeButton.Name = "closeButton";
+		this.closeButton.Text = "Close";
 
 		this.formTitle.Location = new Point(0, 0);
 		this.formTitle.Size = new Size(614, 20);
 		this.formTitle.Name = "formTitle";
-		this.pnlNeeded.Controls.Add(this.formTitle);
-		this.pnlNeeded.Location = new Point(10, 347);
-		this.pnlNeeded.Size = new Size(614, 20);
-		this.pnlNeeded.Name = "pnlNeeded";
+		this.titlePanel.Controls.Add(this.formTitle);
+		this.titlePanel.Location = new Point(10, 347);
+		this.titlePanel.Size = new Size(614, 20);
+		this.titlePanel.Name = "titlePanel";
 
-		this.AcceptButton = this.pnlButton1;
-		this.CancelButton = this.pnlButton1;
+		this.AcceptButton = this.closeButton;
+		this.CancelButton = this.closeButton;
 		this.BackColor = Color.FromArgb(232, 237, 240);
 		this.ClientSize = new Size(634, 380);
-		this.Controls.Add(this.pnlDetails);
-		this.Controls.Add(this.pnl);
-		this.Controls.Add(this.pnlButton);
-		this.Controls.Add(this.pnlButton1);
-		this.Controls.Add(this.pnlNeeded);
+		this.Controls.Add(this.detailsPanel);
+		this.Controls.Add(this.beginPanel);
+		this.Controls.Add(this.printButton);
+		this.Controls.Add(this.closeButton);
+		this.Controls.Add(this.titlePanel);
 		this.FormBorderStyle = FormBorderStyle.FixedDialog;
 		this.MaximizeBox = false;
 		this.MinimizeBox = false;

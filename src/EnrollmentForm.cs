@@ -25,8 +25,8 @@ internal class EnrollmentForm : BaseForm
 		InitializeComponent();
 
 		// We do not want to show the form/details, just the confirmation
-		nflDetailsLabel.Visible = false;
-		pnlDetails.Visible = false;
+		detailsLabel.Visible = false;
+		detailsPanel.Visible = false;
 	}
 
 	#region Method overrides for print form
@@ -119,11 +119,11 @@ internal class EnrollmentForm : BaseForm
 	public override void AdjustLayout()
 	{
 		int reset;
-		reset = pnlDetails.Size.Height + 10;	// plus some for padding
-		pnlButton.Top  -= reset;
-		pnlButton1.Top -= reset;
-		pnl.Top -= reset;
-		pnlNeeded.Top -= reset;
+		reset = detailsPanel.Size.Height + 10;	// plus some for padding
+		printButton.Top  -= reset;
+		closeButton.Top -= reset;
+		beginPanel.Top -= reset;
+		titlePanel.Top -= reset;
 	
 		// reduce overall size
 		Height -= reset;

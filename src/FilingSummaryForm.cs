@@ -21,11 +21,11 @@ internal class FilingSummaryForm : BaseForm
 		bounds.Height += delta;
 		SummaryGroupBox.Bounds = bounds;
 		
-		pnlDetails.Top += delta;
-		pnlButton.Top += delta;
-		pnlButton1.Top += delta;
-		pnl.Top += delta;
-		pnlNeeded.Top += delta;
+		detailsPanel.Top += delta;
+		printButton.Top += delta;
+		closeButton.Top += delta;
+		beginPanel.Top += delta;
+		titlePanel.Top += delta;
 		this.Height += delta;
 	}
 

@@ -16,7 +16,7 @@ public class EnrollmentTests
         string senderShown = null, receiptFilingId = null, senderOnReceipt = null;
         using (new DialogDriver()
             .On<DetailsForm>(form => { senderShown = form.ValueLabelTop.Text; SignEnrollment(form); })
-            .On<EnrollmentForm>(receipt => { receiptFilingId = receipt.FilingIdValue.Text; senderOnReceipt = DialogDriver.Beside(receipt, "Sender ID:"); receipt.pnlButton1.PerformClick(); }))
+            .On<EnrollmentForm>(receipt => { receiptFilingId = receipt.FilingIdValue.Text; senderOnReceipt = DialogDriver.Beside(receipt, "Sender ID:"); receipt.closeButton.PerformClick(); }))
         {
             EFPTransactionProcessor processor = new EFPTransactionProcessor();
             IEFPEnrollment enrollment = processor.CreateEFPEnrollment();
@@ -52,7 +52,7 @@ public class EnrollmentTests
         string agencyOnReceipt = null;
         using (new DialogDriver()
             .On<DetailsForm>(SignEnrollment)
-            .On<EnrollmentForm>(receipt => { agencyOnReceipt = DialogDriver.Beside(receipt, "Agency:"); receipt.pnlButton1.PerformClick(); }))
+            .On<EnrollmentForm>(receipt => { agencyOnReceipt = DialogDriver.Beside(receipt, "Agency:"); receipt.closeButton.PerformClick(); }))
         {
             IEFPEnrollmentFacade facade = EFPGatewayObjectBroker.GetInstance().EFPEnrollmentFacade();
             EFPEnrollmentRequestHeader header = new EFPEnrollmentRequestHeader { ServiceCredentials = Samples.Service(), EnrollmentGroupId = "CompanyID", AgencyDescription = "Internal Revenue Service", SenderId = "ACME001" };

@@ -16,7 +16,7 @@ public class FilingTests
         string receiptFilingId = null, formName = null;
         using (new DialogDriver()
             .On<FilingSummaryLayout>(SignFiling)
-            .On<FilingReceiptForm>(receipt => { receiptFilingId = DialogDriver.Beside(receipt, "Filing ID:"); formName = DialogDriver.Beside(receipt, "Form Name:"); receipt.pnlButton1.PerformClick(); }))
+            .On<FilingReceiptForm>(receipt => { receiptFilingId = DialogDriver.Beside(receipt, "Filing ID:"); formName = DialogDriver.Beside(receipt, "Form Name:"); receipt.closeButton.PerformClick(); }))
         {
             IEFPTransactionResponse response = new EFPTransactionProcessor().SubmitFiling(Samples.Service(), Samples.Filing());
 
@@ -70,7 +70,7 @@ public class FilingTests
                 legalName = DialogDriver.Beside(form, "Company:");
                 SignFiling(form);
             })
-            .On<FilingSummaryForm2>(receipt => { receiptFilingId = DialogDriver.Beside(receipt, "Filing ID:"); receipt.pnlButton1.PerformClick(); }))
+            .On<FilingSummaryForm2>(receipt => { receiptFilingId = DialogDriver.Beside(receipt, "Filing ID:"); receipt.closeButton.PerformClick(); }))
         {
             IEFPFiling filing = Samples.Filing(true);
             filing.PaymentInformation.PaymentAmountTotal = 2481.55;

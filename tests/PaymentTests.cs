@@ -18,7 +18,7 @@ public class PaymentTests
         string receiptFilingId = null, routing = null;
         using (new DialogDriver()
             .On<PaymentDetailsForm>(form => { routing = DialogDriver.Beside(form, "Routing Number:"); SignPayment(form); })
-            .On<FilingSummaryForm>(receipt => { receiptFilingId = receipt.FilingIdBox.Text; receipt.pnlButton1.PerformClick(); }))
+            .On<FilingSummaryForm>(receipt => { receiptFilingId = receipt.FilingIdBox.Text; receipt.closeButton.PerformClick(); }))
         {
             IEFPTransactionResponse response = new EFPTransactionProcessor().SubmitPayment(Samples.Service(), Samples.Payment());
 
