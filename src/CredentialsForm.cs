@@ -165,14 +165,14 @@ internal class CredentialsForm : Form
         string sourceValue = sourceControl.Text;
         string otherKey = (sourceKey == targetKey) ? targetValue : targetKey;
         string otherValue = string.Empty;
-        Control tempC = sourceControl;
+        Control otherControl = sourceControl;
 
-        foreach (Control baseC in controls)
+        foreach (Control control in controls)
         {
-            if (baseC != null && baseC.Name == otherKey)
+            if (control != null && control.Name == otherKey)
             {
-                otherValue = baseC.Text;
-                tempC = baseC;
+                otherValue = control.Text;
+                otherControl = control;
                 break;
             }
         }
@@ -198,7 +198,7 @@ internal class CredentialsForm : Form
         else
         {
             errorProvider.SetError((Control)sender, string.Empty);
-            errorProvider.SetError(tempC, string.Empty);
+            errorProvider.SetError(otherControl, string.Empty);
             return true;
         }
     }
@@ -206,7 +206,7 @@ internal class CredentialsForm : Form
     /// <summary>
     /// This function is registered to the Password_Validating event
     /// </summary>
-    public void OnNameFieldValidating(object sender, System.ComponentModel.CancelEventArgs e)
+    public void OnPasswordValidating(object sender, System.ComponentModel.CancelEventArgs e)
     {
         this.ValidateFieldValues(sender, CredentialFormJBrigeConstants.CONFIRM_PASSWORD, CredentialFormJBrigeConstants.PASSWORD);
     }
@@ -214,7 +214,7 @@ internal class CredentialsForm : Form
     /// <summary>
     /// This function is registered to the ConfirmPassword_Validating event
     /// </summary>
-    public void OnTitleFieldValidating(object sender, System.ComponentModel.CancelEventArgs e)
+    public void OnConfirmPasswordValidating(object sender, System.ComponentModel.CancelEventArgs e)
     {
         this.ValidateFieldValues(sender, CredentialFormJBrigeConstants.PASSWORD, CredentialFormJBrigeConstants.CONFIRM_PASSWORD);
     }

@@ -33,9 +33,9 @@ internal class EfpTransactionWorkflow
         isPending = false;
     }
 
-    public NameValuePair MapException(GatewayException boe)
+    public NameValuePair MapException(GatewayException exception)
     {
-        return errorMapper.CreateErrorMessage(boe);
+        return errorMapper.CreateErrorMessage(exception);
     }
 
     public RecordKind SubmitMethod
@@ -253,7 +253,7 @@ internal class EfpTransactionWorkflow
             if (null == PaymentImplementation)
                 throw new NullReferenceException("PaymentImplementation");
 
-            DateTime DueDate = PaymentDateResolver.GetPaymentDueDate2(Payment);
+            DateTime DueDate = PaymentDateResolver.GetPaymentDueDate(Payment);
 
             if (DueDate != DateTime.MinValue)
                 PaymentImplementation.DueDate = DueDate;
@@ -298,7 +298,7 @@ internal class EfpTransactionWorkflow
             if (null == PaymentImplementation)
                 throw new NullReferenceException("PaymentImplementation");
 
-            DateTime DueDate = PaymentDateResolver.GetPaymentDueDate2(Payment);
+            DateTime DueDate = PaymentDateResolver.GetPaymentDueDate(Payment);
 
             if (DueDate != DateTime.MinValue)
                 PaymentImplementation.DueDate = DueDate;

@@ -41,10 +41,10 @@ internal class CredentialFormJBrigeConstants
 
 internal class ResIDs
 {
-	internal const string F1 = "Problem: ";
-	internal const string F2 = "Solution: ";
-	internal const string F3 = "NOTICE_HELP_CAPTION";
-	internal const string F4 = "NOTICE_HELP_TOPIC";
+	internal const string PROBLEM_PREFIX = "Problem: ";
+	internal const string SOLUTION_PREFIX = "Solution: ";
+	internal const string HELP_CAPTION_KEY = "NOTICE_HELP_CAPTION";
+	internal const string HELP_TOPIC_KEY = "NOTICE_HELP_TOPIC";
 }
 
 internal class GetValidatorListResID

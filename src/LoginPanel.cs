@@ -232,12 +232,12 @@ internal class LoginPanel : IProcessStep
 	{
 		if (control.Name == Module.a("ENROLLSAMELPM", 10) || control.Name == Module.a("ENROLLSAMELPM", 10))
 		{
-			control.Validating += new CancelEventHandler(form.OnNameFieldValidating);
+			control.Validating += new CancelEventHandler(form.OnPasswordValidating);
 			return;
 		}
 		if (control.Name == Module.a("ENROLLSAMELPM", 10) || control.Name == Module.a("ENROLLSAMELPM", 10))
 		{
-			control.Validating += new CancelEventHandler(form.OnTitleFieldValidating);
+			control.Validating += new CancelEventHandler(form.OnConfirmPasswordValidating);
 			return;
 		}
 		control.Validating += new CancelEventHandler(form.OnFieldValidating);

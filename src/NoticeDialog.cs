@@ -25,8 +25,8 @@ internal class NoticeDialog : System.Windows.Forms.Form
 		//
 		InitializeComponent();
 
-		reasonCode.Text	= ResIDs.F1 + pair.Name;
-		reasonText.Text = ResIDs.F2 + pair.Value;
+		reasonCode.Text	= ResIDs.PROBLEM_PREFIX + pair.Name;
+		reasonText.Text = ResIDs.SOLUTION_PREFIX + pair.Value;
 	}
 	#endregion NoticeDialog
 
@@ -155,8 +155,8 @@ internal class NoticeDialog : System.Windows.Forms.Form
 
 		HtmlHelpApi.ShowHelp (this,
 			link,
-			ResourceHelper.GetString(ResIDs.F3),
-			ResourceHelper.GetString(ResIDs.F4),
+			ResourceHelper.GetString(ResIDs.HELP_CAPTION_KEY),
+			ResourceHelper.GetString(ResIDs.HELP_TOPIC_KEY),
 			ResultStatus.Timeout);
 	}
 

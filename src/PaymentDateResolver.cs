@@ -10,12 +10,12 @@ internal class PaymentDateResolver
 {
     private static readonly string submitMethodId;
 
-    public static bool IsValid(string A_0)
+    public static bool IsValid(string paymentTemplateId)
     {
         return true;
     }
 
-    public static DateTime GetPaymentDueDate2(IEFPPayment payment)
+    public static DateTime GetPaymentDueDate(IEFPPayment payment)
     {
         try
         {

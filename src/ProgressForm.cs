@@ -24,7 +24,7 @@ internal class ProgressForm : System.Windows.Forms.Form
 			Owner = ActiveForm;
 			Owner.Enabled = false;
 		}
-		EFPEventMediator.GetInstance().GatewayProgress += new GatewayProgressEvent( this.NotificationHander );
+		EFPEventMediator.GetInstance().GatewayProgress += new GatewayProgressEvent( this.NotificationHandler );
 	}
 
 	/// <summary> Clean up any resources being used. </summary>
@@ -95,13 +95,13 @@ internal class ProgressForm : System.Windows.Forms.Form
 		}
 
 		// Unhook the events
-		EFPEventMediator.GetInstance().GatewayProgress -= new GatewayProgressEvent( this.NotificationHander );
+		EFPEventMediator.GetInstance().GatewayProgress -= new GatewayProgressEvent( this.NotificationHandler );
 	}
 
 	/// <summary> Decouples the notification handler from eventhandler </summary>
-	private void NotificationHander( EFPProgressEventArgs e )
+	private void NotificationHandler( EFPProgressEventArgs e )
 	{
-		this.NotificationHander( e.Complete, e.PercentComplete, e.Message );
+		this.NotificationHandler( e.Complete, e.PercentComplete, e.Message );
 	}
 
 	// Define a delegate type
@@ -111,12 +111,12 @@ internal class ProgressForm : System.Windows.Forms.Form
 	/// <param name="complete"> TRUE if transaction is complete </param>
 	/// <param name="progress"> Percentage complete </param>
 	/// <param name="message"> Progress message </param>
-	private void NotificationHander( bool complete, int progress, string message )
+	private void NotificationHandler( bool complete, int progress, string message )
 	{
 		if ( this.progressBar.InvokeRequired )
 		{
 			this.progressBar.Invoke( 
-					new UpdateProgressHandler( this.NotificationHander ), 
+					new UpdateProgressHandler( this.NotificationHandler ), 
 					new object[] {complete, progress, message} );
 		}
 		else

@@ -54,7 +54,7 @@ public class ErrorTests
             IEFPTransactionResponse response = new EFPTransactionProcessor().SubmitPayment(Samples.Service(), Samples.Payment(template, routing));
 
             Assert.Null(response);
-            Assert.StartsWith(ResIDs.F1 + ResourceHelper.GetString(problemKey), problem);
+            Assert.StartsWith(ResIDs.PROBLEM_PREFIX + ResourceHelper.GetString(problemKey), problem);
             Assert.NotNull(image);
         }
     }
@@ -93,7 +93,7 @@ public class ErrorTests
                 setns(home, 0x40000000);
             }
         }
-        Assert.Equal(ResIDs.F2 + ResourceHelper.GetString("Open dialog to re-enroll EV Masked Account for your business."), notice);
+        Assert.Equal(ResIDs.SOLUTION_PREFIX + ResourceHelper.GetString("Open dialog to re-enroll EV Masked Account for your business."), notice);
     }
 
     [DllImport("libc")]
