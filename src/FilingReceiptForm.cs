@@ -16,9 +16,9 @@ internal class FilingReceiptForm : BaseForm
 	internal System.Windows.Forms.Label SubmissionDateLabel;
 	internal System.Windows.Forms.Label IntroLabel;
 	internal System.Windows.Forms.Label FilingIdLabel;
-	internal System.Windows.Forms.TextBox CompanyNameBox;
+	internal System.Windows.Forms.TextBox FormNameBox;
 	internal System.Windows.Forms.TextBox SubmissionDateBox;
-	internal System.Windows.Forms.Label CompanyLabel;
+	internal System.Windows.Forms.Label FormNameLabel;
 
 	public FilingReceiptForm(EfpTransactionWorkflow context) : base(context)
 	{
@@ -32,9 +32,9 @@ internal class FilingReceiptForm : BaseForm
 		this.AgencyBox = new System.Windows.Forms.TextBox();
 		this.FilingIdBox = new System.Windows.Forms.TextBox();
 		this.SubmissionDateBox = new System.Windows.Forms.TextBox();
-		this.CompanyNameBox = new System.Windows.Forms.TextBox();
+		this.FormNameBox = new System.Windows.Forms.TextBox();
 		this.SubmissionDateLabel = new System.Windows.Forms.Label();
-		this.CompanyLabel = new System.Windows.Forms.Label();
+		this.FormNameLabel = new System.Windows.Forms.Label();
 		this.PeriodLabel = new System.Windows.Forms.Label();
 		this.AgencyLabel = new System.Windows.Forms.Label();
 		this.IntroLabel = new System.Windows.Forms.Label();
@@ -48,9 +48,9 @@ internal class FilingReceiptForm : BaseForm
 		this.DetailsGroup.Controls.Add(this.AgencyBox);
 		this.DetailsGroup.Controls.Add(this.FilingIdBox);
 		this.DetailsGroup.Controls.Add(this.SubmissionDateBox);
-		this.DetailsGroup.Controls.Add(this.CompanyNameBox);
+		this.DetailsGroup.Controls.Add(this.FormNameBox);
 		this.DetailsGroup.Controls.Add(this.SubmissionDateLabel);
-		this.DetailsGroup.Controls.Add(this.CompanyLabel);
+		this.DetailsGroup.Controls.Add(this.FormNameLabel);
 		this.DetailsGroup.Controls.Add(this.PeriodLabel);
 		this.DetailsGroup.Controls.Add(this.AgencyLabel);
 		this.DetailsGroup.Controls.Add(this.IntroLabel);
@@ -116,18 +116,18 @@ internal class FilingReceiptForm : BaseForm
 		this.SubmissionDateBox.TabStop = false;
 		this.SubmissionDateBox.Text = "textBox2";
 		// 
-		// CompanyNameBox
+		// FormNameBox
 		// 
-		this.CompanyNameBox.BackColor = Color.FromArgb(232, 237, 240);
-		this.CompanyNameBox.BorderStyle = BorderStyle.None;
-		this.CompanyNameBox.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
-		this.CompanyNameBox.Location = new System.Drawing.Point(265, 74);
-		this.CompanyNameBox.Name = "txtUploadDate";
-		this.CompanyNameBox.ReadOnly = true;
-		this.CompanyNameBox.Size = new System.Drawing.Size(343, 14);
-		this.CompanyNameBox.TabIndex = 29;
-		this.CompanyNameBox.TabStop = false;
-		this.CompanyNameBox.Text = "textBox2";
+		this.FormNameBox.BackColor = Color.FromArgb(232, 237, 240);
+		this.FormNameBox.BorderStyle = BorderStyle.None;
+		this.FormNameBox.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
+		this.FormNameBox.Location = new System.Drawing.Point(265, 74);
+		this.FormNameBox.Name = "txtUploadDate";
+		this.FormNameBox.ReadOnly = true;
+		this.FormNameBox.Size = new System.Drawing.Size(343, 14);
+		this.FormNameBox.TabIndex = 29;
+		this.FormNameBox.TabStop = false;
+		this.FormNameBox.Text = "textBox2";
 		// 
 		// SubmissionDateLabel
 		// 
@@ -139,15 +139,15 @@ internal class FilingReceiptForm : BaseForm
 		this.SubmissionDateLabel.Text = "Submission Date:";
 		this.SubmissionDateLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 		// 
-		// CompanyLabel
+		// FormNameLabel
 		// 
-		this.CompanyLabel.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((Byte)(0)));
-		this.CompanyLabel.Location = new System.Drawing.Point(29, 72);
-		this.CompanyLabel.Name = "lbl1099UploadDate";
-		this.CompanyLabel.Size = new System.Drawing.Size(221, 18);
-		this.CompanyLabel.TabIndex = 28;
-		this.CompanyLabel.Text = "Form Name:";
-		this.CompanyLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+		this.FormNameLabel.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((Byte)(0)));
+		this.FormNameLabel.Location = new System.Drawing.Point(29, 72);
+		this.FormNameLabel.Name = "lbl1099UploadDate";
+		this.FormNameLabel.Size = new System.Drawing.Size(221, 18);
+		this.FormNameLabel.TabIndex = 28;
+		this.FormNameLabel.Text = "Form Name:";
+		this.FormNameLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 		// 
 		// PeriodLabel
 		// 
@@ -203,18 +203,18 @@ internal class FilingReceiptForm : BaseForm
 
 	public override void LoadFilingData()
 	{
-		ESPS.IEFPFiling agency = mContext.Filing;
+		ESPS.IEFPFiling filing = mContext.Filing;
 		ESPS.IEFPTransactionResponse response = mContext.TransactionResponse;
 
 		string name = mContext.LoadFormTemplate().Name;
-		this.CompanyNameBox.Text = name;
+		this.FormNameBox.Text = name;
 
 		SubmissionDateBox.Text = response.SubmissionDate.ToShortDateString();
 		FilingIdBox.Text = response.FilingId.ToString();
-		this.AgencyBox.Text = agency.AgencyDescription;
-		this.PeriodBox.Text = agency.FilingPeriodStart.ToShortDateString() + " - " + agency.FilingPeriodEnd.ToShortDateString();
+		this.AgencyBox.Text = filing.AgencyDescription;
+		this.PeriodBox.Text = filing.FilingPeriodStart.ToShortDateString() + " - " + filing.FilingPeriodEnd.ToShortDateString();
 		string format = ResourceHelper.GetString( "eFile_1099_Filing_Description" );
-		this.IntroLabel.Text = string.Format( format, agency.AgencyDescription );
+		this.IntroLabel.Text = string.Format( format, filing.AgencyDescription );
 
 	}
 
@@ -272,8 +272,8 @@ internal class FilingReceiptForm : BaseForm
 		e.Graphics.DrawString(SubmissionDateBox.Text, font, System.Drawing.Brushes.Black, second, y );
 		y += fVerticalTab;
 
-		e.Graphics.DrawString(this.CompanyLabel.Text, bold, System.Drawing.Brushes.Black, top, y );
-		e.Graphics.DrawString(CompanyNameBox.Text, font, System.Drawing.Brushes.Black, second, y );
+		e.Graphics.DrawString(this.FormNameLabel.Text, bold, System.Drawing.Brushes.Black, top, y );
+		e.Graphics.DrawString(FormNameBox.Text, font, System.Drawing.Brushes.Black, second, y );
 		y += fVerticalTab;
 
 		e.Graphics.DrawString(this.FilingIdLabel.Text, bold, System.Drawing.Brushes.Black, top, y );

@@ -27,7 +27,7 @@ internal class FilingSummaryForm2 : BaseForm
 	internal Label settlementDateLabel;
 	internal TextBox settlementDateBox;
 
-	public FilingSummaryForm2(EfpTransactionWorkflow parentform) : base(parentform)
+	public FilingSummaryForm2(EfpTransactionWorkflow workflow) : base(workflow)
 	{
 		InitializeComponent();
     }
@@ -291,9 +291,9 @@ internal class FilingSummaryForm2 : BaseForm
 
         IEFPTransactionResponse transactionResponse = mContext.TransactionResponse;
 
-        string companyId = mContext.Payment.TaxpayerInformation.Name;
+        string companyName = mContext.Payment.TaxpayerInformation.Name;
         
-        this.companyNameBox.Text = companyId;
+        this.companyNameBox.Text = companyName;
         this.submissionDateBox.Text = transactionResponse.SubmissionDate.ToShortDateString();
         this.filingIdBox.Text = transactionResponse.FilingId.ToString();
         this.agencyBox.Text = originalFiling.AgencyDescription;
@@ -303,8 +303,8 @@ internal class FilingSummaryForm2 : BaseForm
         amount.Insert(0, originalPayment.PaymentInformation.PaymentAmountTotal.ToString(EFPConstants.CURRENCY_FORMAT));
         amountBox.Text = amount.ToString();
 
-        string sumittedDDA = ResourceHelper.GetString(EFPConstants.EFP_SUMMITTED_TO_DDA);
-        descriptionLabel.Text = string.Format(sumittedDDA, companyId, originalFiling.AgencyDescription);
+        string submittedFormat = ResourceHelper.GetString(EFPConstants.EFP_SUMMITTED_TO_DDA);
+        descriptionLabel.Text = string.Format(submittedFormat, companyName, originalFiling.AgencyDescription);
     }
 
     public override void SetFormTitle()
@@ -324,7 +324,6 @@ internal class FilingSummaryForm2 : BaseForm
         lineHeight += (printBold.GetHeight(e.Graphics) / 2);
         colWidth = marginBounds.Left;
         xPos = colWidth + (e.Graphics.MeasureString(periodLabel.Text, printBold).Width) + 36;
-        marginBounds = e.MarginBounds;
         yPos = marginBounds.Top;
         e.Graphics.DrawString("FRA Payment Transcript", printLarge, Brushes.Black, colWidth, yPos);
         yPos += printLarge.GetHeight(e.Graphics);

@@ -8,16 +8,16 @@ internal class MessageDialog : System.Windows.Forms.Form
 	{
 		InitializeComponent();
 		
-		textBox1.Text = workflow.GetErrorMessage();
+		messageBox.Text = workflow.GetErrorMessage();
 	}
 
 	protected override void Dispose(bool disposing)
 	{
 		if (disposing)
 		{
-			if (component != null)
+			if (components != null)
 			{
-				component.Dispose();
+				components.Dispose();
 			}
 		}
 		base.Dispose(disposing);
@@ -27,21 +27,21 @@ internal class MessageDialog : System.Windows.Forms.Form
 	{
 		int NUM = 4;
 		
-		textBox1 = new System.Windows.Forms.RichTextBox();
+		messageBox = new System.Windows.Forms.RichTextBox();
 		closeButton = new System.Windows.Forms.Button();
 		SuspendLayout();
 		
 		//initialize textbox
-		textBox1.BackColor = System.Drawing.Color.FromArgb(232, 237, 240);
-		textBox1.BorderStyle = System.Windows.Forms.BorderStyle.None;
-		textBox1.Font = new System.Drawing.Font(Module.a("", NUM), 8.25f, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, Convert.ToByte(0));
-		textBox1.Location = new System.Drawing.Point(8, 16);
-		textBox1.Name = Module.a("", NUM);
-		textBox1.ReadOnly = true;
-		textBox1.ScrollBars = System.Windows.Forms.RichTextBoxScrollBars.Vertical;
-		textBox1.Size = new System.Drawing.Size(488, 168);
-		textBox1.TabIndex = 3;
-		textBox1.Text = "";
+		messageBox.BackColor = System.Drawing.Color.FromArgb(232, 237, 240);
+		messageBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
+		messageBox.Font = new System.Drawing.Font(Module.a("", NUM), 8.25f, System.Drawing.FontStyle.Regular, GraphicsUnit.Point, Convert.ToByte(0));
+		messageBox.Location = new System.Drawing.Point(8, 16);
+		messageBox.Name = Module.a("", NUM);
+		messageBox.ReadOnly = true;
+		messageBox.ScrollBars = System.Windows.Forms.RichTextBoxScrollBars.Vertical;
+		messageBox.Size = new System.Drawing.Size(488, 168);
+		messageBox.TabIndex = 3;
+		messageBox.Text = "";
 		
 		//initialize button
 		closeButton.Location = new System.Drawing.Point(424, 192);
@@ -57,7 +57,7 @@ internal class MessageDialog : System.Windows.Forms.Form
 		ClientSize = new System.Drawing.Size(506, 223);
 		ControlBox = false;
 		Controls.Add(closeButton);
-		Controls.Add(textBox1);
+		Controls.Add(messageBox);
 		FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 		MaximizeBox = false;
 		MinimizeBox = false;
@@ -77,9 +77,9 @@ internal class MessageDialog : System.Windows.Forms.Form
 		Close();
 	}
 
-    private System.Windows.Forms.RichTextBox textBox1;
+    private System.Windows.Forms.RichTextBox messageBox;
 	
     private System.Windows.Forms.Button closeButton;
 	
-    private System.ComponentModel.Container component;
+    private System.ComponentModel.Container components;
 }
